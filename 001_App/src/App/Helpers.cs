@@ -1,0 +1,67 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.Resources;
+
+namespace App
+{
+	internal sealed partial class NfceGateway
+	{
+		public NfceGateway()
+		{
+		}
+	}
+
+	
+	[DebuggerNonUserCode]
+	[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+	internal sealed class LocalizedResources
+	{
+
+		private static ResourceManager resourceMan;
+
+		private static CultureInfo resourceCulture;
+
+		
+		internal LocalizedResources()
+		{
+		}
+
+		
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		internal static ResourceManager ResourceManager
+		{
+			get
+			{
+				if (LocalizedResources.resourceMan == null)
+				{
+					LocalizedResources.resourceMan = fh.ahr(StringTable.so(6198), eg.afs(TypeResolver.aej(jg.aoy())));
+				}
+				return LocalizedResources.resourceMan;
+			}
+		}
+
+		[EditorBrowsable(EditorBrowsableState.Advanced)]
+		internal static CultureInfo Culture
+		{
+			get
+			{
+				return LocalizedResources.resourceCulture;
+			}
+			set
+			{
+				LocalizedResources.resourceCulture = value;
+			}
+		}
+
+		internal static Bitmap logo
+		{
+			get
+			{
+				return jn.aph(bs.abb(en.agf(), StringTable.so(6209), LocalizedResources.resourceCulture));
+			}
+		}
+	}
+}

@@ -1,0 +1,552 @@
+using Microsoft.CSharp.RuntimeBinder;
+using RestSharp;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq.Expressions;
+using System.Net;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using Binder = Microsoft.CSharp.RuntimeBinder.Binder;
+
+namespace App
+{
+	/// <summary>
+	/// Builds and sends one REST request per call. Returns null when anything throws, so every
+	/// caller must handle a null response.
+	/// </summary>
+	internal sealed class ApiClient
+	{
+		public ApiClient()
+		{
+		}
+
+		/// <summary>
+		/// A null uri falls back to AppSettings.td(). The final address is a fixed prefix, then
+		/// uri, then route, joined with no separator added.
+		/// </summary>
+		internal static IRestResponse GetRequest(string route, object body, Method method = Method.POST, string uri = null)
+		{
+			IRestResponse result;
+			try
+			{
+				uri = uri ?? AppSettings.td();
+				// ServicePointManager.SecurityProtocol is process-wide, so this assignment also
+				// affects every other HTTP connection in the AppDomain.
+				ServicePointManager.SecurityProtocol = (SecurityProtocolType)EmbeddedResources.sd(608);
+				RestClient restClient = new RestClient(string.Concat(new string[]
+				{
+					StringTable.so(7252),
+					uri,
+					route
+				}));
+				RestRequest restRequest = new RestRequest(method);
+				restRequest.RequestFormat = (DataFormat)EmbeddedResources.sd(612);
+				int timeout;
+				// The same value is used for both the connect timeout and the read/write timeout.
+				restRequest.Timeout = timeout = EmbeddedResources.sd(616);
+				restRequest.ReadWriteTimeout = timeout;
+				restRequest.AddHeader(StringTable.so(7265), StringTable.so(7290));
+				restRequest.AddHeader(StringTable.so(7353), StringTable.so(7370));
+				// Each dynamic call site is created on first use and cached in a static field of
+				// CallSites, so later calls reuse the bound site. The fields are not locked, so
+				// two threads may both create a site; the last assignment wins.
+				if (ApiClient.CallSites.TruthSite == null)
+				{
+					CSharpArgumentInfo[] truthArguments = new CSharpArgumentInfo[EmbeddedResources.sd(628)];
+					truthArguments[EmbeddedResources.sd(632)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(636), StringHolder.Text);
+					ApiClient.CallSites.TruthSite = CallSite<Func<CallSite, object, bool>>.Create(Binder.UnaryOperation((CSharpBinderFlags)EmbeddedResources.sd(620), (ExpressionType)EmbeddedResources.sd(624), typeof(ApiClient), truthArguments));
+				}
+				Func<CallSite, object, bool> target = ApiClient.CallSites.TruthSite.Target;
+				CallSite<Func<CallSite, object, bool>> truthSite = ApiClient.CallSites.TruthSite;
+				if (ApiClient.CallSites.BinarySite == null)
+				{
+					CSharpArgumentInfo[] binaryArguments = new CSharpArgumentInfo[EmbeddedResources.sd(648)];
+					binaryArguments[EmbeddedResources.sd(652)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(656), StringHolder.Text);
+					binaryArguments[EmbeddedResources.sd(660)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(664), StringHolder.Text);
+					ApiClient.CallSites.BinarySite = CallSite<Func<CallSite, object, object, object>>.Create(Binder.BinaryOperation((CSharpBinderFlags)EmbeddedResources.sd(640), (ExpressionType)EmbeddedResources.sd(644), typeof(ApiClient), binaryArguments));
+				}
+				// The body is treated dynamically: a binary operation between body and
+				// ObjectHolder.Value decides whether any body or parameters are attached at all.
+				if (target(truthSite, ApiClient.CallSites.BinarySite.Target(ApiClient.CallSites.BinarySite, body, ObjectHolder.Value)))
+				{
+					// Non-GET requests hand the whole body to one request member. GET requests
+					// instead enumerate the body and add each item as a separate key/value
+					// parameter.
+					if (method != Method.GET)
+					{
+						if (ApiClient.CallSites.SetBodySite == null)
+						{
+							CSharpArgumentInfo[] bodyArguments = new CSharpArgumentInfo[EmbeddedResources.sd(672)];
+							bodyArguments[EmbeddedResources.sd(676)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(680), StringHolder.Text);
+							bodyArguments[EmbeddedResources.sd(684)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(688), StringHolder.Text);
+							ApiClient.CallSites.SetBodySite = CallSite<Action<CallSite, RestRequest, object>>.Create(Binder.InvokeMember((CSharpBinderFlags)EmbeddedResources.sd(668), StringTable.so(7443), null, typeof(ApiClient), bodyArguments));
+						}
+						ApiClient.CallSites.SetBodySite.Target(ApiClient.CallSites.SetBodySite, restRequest, body);
+					}
+					else
+					{
+						if (ApiClient.CallSites.EnumerateSite == null)
+						{
+							ApiClient.CallSites.EnumerateSite = CallSite<Func<CallSite, object, IEnumerable>>.Create(Binder.Convert((CSharpBinderFlags)EmbeddedResources.sd(692), typeof(IEnumerable), typeof(ApiClient)));
+						}
+						// The body must convert to IEnumerable, and every item must expose the two
+						// members read below. Otherwise the runtime binder throws, and the outer
+						// catch turns that into a null result.
+						foreach (object item in ApiClient.CallSites.EnumerateSite.Target(ApiClient.CallSites.EnumerateSite, body))
+						{
+							if (ApiClient.CallSites.AddParameterSite == null)
+							{
+								CSharpArgumentInfo[] parameterArguments = new CSharpArgumentInfo[EmbeddedResources.sd(700)];
+								parameterArguments[EmbeddedResources.sd(704)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(708), StringHolder.Text);
+								parameterArguments[EmbeddedResources.sd(712)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(716), StringHolder.Text);
+								parameterArguments[EmbeddedResources.sd(720)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(724), StringHolder.Text);
+								ApiClient.CallSites.AddParameterSite = CallSite<Action<CallSite, RestRequest, object, object>>.Create(Binder.InvokeMember((CSharpBinderFlags)EmbeddedResources.sd(696), StringTable.so(7458), null, typeof(ApiClient), parameterArguments));
+							}
+							Action<CallSite, RestRequest, object, object> addParameter = ApiClient.CallSites.AddParameterSite.Target;
+							CallSite<Action<CallSite, RestRequest, object, object>> addParameterSite = ApiClient.CallSites.AddParameterSite;
+							RestRequest request = restRequest;
+							if (ApiClient.CallSites.ReadKeySite == null)
+							{
+								CSharpArgumentInfo[] keyArguments = new CSharpArgumentInfo[EmbeddedResources.sd(732)];
+								keyArguments[EmbeddedResources.sd(736)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(740), StringHolder.Text);
+								ApiClient.CallSites.ReadKeySite = CallSite<Func<CallSite, object, object>>.Create(Binder.GetMember((CSharpBinderFlags)EmbeddedResources.sd(728), StringTable.so(7483), typeof(ApiClient), keyArguments));
+							}
+							object key = ApiClient.CallSites.ReadKeySite.Target(ApiClient.CallSites.ReadKeySite, item);
+							if (ApiClient.CallSites.ReadValueSite == null)
+							{
+								CSharpArgumentInfo[] valueArguments = new CSharpArgumentInfo[EmbeddedResources.sd(748)];
+								valueArguments[EmbeddedResources.sd(752)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(756), StringHolder.Text);
+								ApiClient.CallSites.ReadValueSite = CallSite<Func<CallSite, object, object>>.Create(Binder.GetMember((CSharpBinderFlags)EmbeddedResources.sd(744), StringTable.so(7502), typeof(ApiClient), valueArguments));
+							}
+							addParameter(addParameterSite, request, key, ApiClient.CallSites.ReadValueSite.Target(ApiClient.CallSites.ReadValueSite, item));
+						}
+					}
+				}
+				// The request is sent only while no response is held. The counter is compared
+				// before it is advanced, which caps how many times Execute runs.
+				int attempts = EmbeddedResources.sd(760);
+				IRestResponse response = RestResponseHolder.Response;
+				while (response == null)
+				{
+					int current = attempts;
+					attempts = current + EmbeddedResources.sd(764);
+					if (current >= EmbeddedResources.sd(768))
+					{
+						break;
+					}
+					response = restClient.Execute(restRequest);
+				}
+				result = response;
+			}
+			catch (Exception ex)
+			{
+				// The exception message is logged twice, once through each log entry point.
+				Log.to(ex.Message, StringTable.so(6294), StringTable.so(7513));
+				Log.tq(StringTable.so(7534) + ex.Message);
+				return null;
+			}
+			return result;
+		}
+
+		private static class CallSites
+		{
+			public static CallSite<Func<CallSite, object, object, object>> BinarySite;
+
+			public static CallSite<Func<CallSite, object, bool>> TruthSite;
+
+			public static CallSite<Action<CallSite, RestRequest, object>> SetBodySite;
+
+			public static CallSite<Func<CallSite, object, object>> ReadKeySite;
+
+			public static CallSite<Func<CallSite, object, object>> ReadValueSite;
+
+			public static CallSite<Action<CallSite, RestRequest, object, object>> AddParameterSite;
+
+			public static CallSite<Func<CallSite, object, IEnumerable>> EnumerateSite;
+		}
+	}
+
+	/// <summary>
+	/// Static constructor loads a manifest resource from this assembly into ResourceBytes.
+	/// GetManifestResourceStream returns null when no resource has that name.
+	/// </summary>
+	internal sealed class EmbeddedResources
+	{
+		public EmbeddedResources()
+		{
+		}
+
+		internal static readonly byte[] ResourceBytes;
+
+		internal readonly int Length;
+
+		static EmbeddedResources()
+		{
+			if (EmbeddedResources.ResourceBytes == null)
+			{
+				string s2 = "SW50ZWdyYWRvck5GQ0Ul";
+				var arr2 = Convert.FromBase64String(s2);
+				s2 = Encoding.UTF8.GetString(arr2, 0, arr2.Length);
+				var st2 = Assembly.GetExecutingAssembly().GetManifestResourceStream(s2);
+				EmbeddedResources.ResourceBytes = StreamBuffer.tx(97L, st2);
+			}
+		}
+	}
+
+	internal sealed class StringTable
+	{
+		public StringTable()
+		{
+		}
+
+		static StringTable()
+		{
+			if (StringTable.StringBytes == null)
+			{
+				string s2 = "SW50ZWdyYWRvck5GQ0Uk";
+				var arr2 = Convert.FromBase64String(s2);
+				s2 = Encoding.UTF8.GetString(arr2, 0, arr2.Length);
+				var st2 = Assembly.GetExecutingAssembly().GetManifestResourceStream(s2);
+				StringTable.StringBytes = StreamBuffer.tx(97L, st2);
+			}
+		}
+
+		internal static readonly byte[] StringBytes;
+	}
+
+	internal sealed class AppSettings
+	{
+		public AppSettings()
+		{
+		}
+
+		/// <summary>
+		/// Static field initializers run in textual order and trigger StringTable and
+		/// EmbeddedResources type initialization on first access.
+		/// </summary>
+		internal static string EmptyText = StringTable.so(8244);
+
+		internal static string DefaultName = StringTable.so(8273);
+
+		internal static string ServerUrl;
+
+		internal static string UserName;
+
+		internal static string Password;
+
+		internal static string ApiKey;
+
+		internal static string Token;
+
+		internal static int RetryCount = EmbeddedResources.sd(812);
+
+		internal static int TimeoutMs = EmbeddedResources.sd(816);
+
+		internal static string Endpoint;
+
+		internal static string Domain;
+
+		internal static string Region;
+
+		internal static string Version;
+
+		internal static string Signature;
+	}
+
+	internal static class KeyStore
+	{
+		internal static string KeyPass
+		{
+			get
+			{
+				return KeyStore.KeyPassword;
+			}
+		}
+
+		private static readonly byte[] KeyBytes;
+
+		private static readonly string KeyPassword;
+
+		private static int Seed;
+
+		private static int Counter;
+	}
+
+	internal sealed class Log
+	{
+		public Log()
+		{
+		}
+	}
+
+	internal sealed class StreamBuffer
+	{
+		static StreamBuffer()
+		{
+			StreamBuffer.InputStream = MemoryStreamHolder.Buffer;
+			StreamBuffer.OutputStream = MemoryStreamHolder.Buffer;
+			StreamBuffer.UpperBound = int.MaxValue;
+			StreamBuffer.LowerBound = int.MinValue;
+			StreamBuffer.InputStream = new MemoryStream(0);
+			StreamBuffer.OutputStream = new MemoryStream(0);
+			StreamBuffer.SyncRoot = new object();
+		}
+
+		public StreamBuffer()
+		{
+		}
+
+		private static readonly object SyncRoot;
+
+		private static readonly int UpperBound;
+
+		private static readonly int LowerBound;
+
+		private static readonly MemoryStream InputStream;
+
+		private static readonly MemoryStream OutputStream;
+
+		private static readonly byte KeyByte;
+	}
+
+	internal sealed partial class Database
+	{
+		public Database()
+		{
+		}
+
+		internal static SQLiteConnection Conn
+		{
+			get
+			{
+				return Database.Connection;
+			}
+		}
+
+		/// <summary>
+		/// Runs sql and returns one dictionary per row. Keys are column names in upper case, so
+		/// columns differing only by case, or sharing a name, overwrite each other and the later
+		/// column wins. A query with no rows gives an empty list, never null.
+		/// </summary>
+		internal static List<Dictionary<string, object>> SqlReader(string sql)
+		{
+			TimeSpan? timeSpan = null;
+			object locker = Database.SyncRoot;
+			// Monitor.Enter with a ref flag requires the flag to be false on entry; otherwise it
+			// throws ArgumentException.
+			bool lockTaken = EmbeddedResources.sd(1080) != 0;
+			List<Dictionary<string, object>> result;
+			try
+			{
+				// Locks are taken in a fixed order, the monitor first and then the mutex, and
+				// released in reverse. The mutex has no name, so it only serialises threads of
+				// this process.
+				Monitor.Enter(locker, ref lockTaken);
+				bool wasWaitOne = Database.DbMutex.WaitOne();
+				List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
+				try
+				{
+					Func<Task> func = new Func<Task>(Database.OpenConnectionAsync);
+					// Blocking with Wait() keeps the whole call on one thread. ReleaseMutex must
+					// run on the thread that acquired the mutex.
+					Database.RetryAsync(func, timeSpan, EmbeddedResources.sd(1084)).Wait();
+					SQLiteCommand cmd = Database.Connection.CreateCommand();
+					cmd.CommandText = sql;
+					SQLiteDataReader sqLiteDataReader = cmd.ExecuteReader();
+					List<string> columns = new List<string>();
+					// Column names are read once, and only when there are rows.
+					if (sqLiteDataReader.HasRows)
+					{
+						int column = EmbeddedResources.sd(1088);
+						while (column < sqLiteDataReader.FieldCount)
+						{
+							columns.Add(sqLiteDataReader.GetName(column));
+							column += EmbeddedResources.sd(1092);
+						}
+						while (sqLiteDataReader.Read())
+						{
+							Dictionary<string, object> dictionary = new Dictionary<string, object>();
+							int index = EmbeddedResources.sd(1096);
+							while (index < columns.Count)
+							{
+								string name = columns[index];
+								if (DbNullChecker.agn(ReaderValueFetcher.ail(sqLiteDataReader, sqLiteDataReader.GetOrdinal(name)), StringTable.so(8817)))
+								{
+									dictionary[name.ToUpper()] = NullableValueConverter.adw(sqLiteDataReader[name]);
+								}
+								else if (sqLiteDataReader[name] != null && !NullValueTester.ayn(sqLiteDataReader[name]))
+								{
+									dictionary[name.ToUpper()] = ValueToStringConverter.awa(sqLiteDataReader[name]);
+								}
+								else
+								{
+									dictionary[name.ToUpper()] = ObjectHolder.Value;
+								}
+								index += EmbeddedResources.sd(1100);
+							}
+							list.Add(dictionary);
+						}
+					}
+				}
+				catch (SQLiteException ex)
+				{
+					Log.tq(ex.Message);
+					Exception inner = ex.InnerException;
+					string text2;
+					if (inner == null)
+					{
+						text2 = StringHolder.Text;
+					}
+					else
+					{
+						text2 = inner.Message;
+					}
+					Log.tq(text2);
+					Log.to(ex.Message, StringTable.so(8560), StringTable.so(8826));
+					throw new Exception(StringTable.so(8845), ex);
+				}
+				catch
+				{
+					Log.to(StringTable.so(8699), StringTable.so(8560), StringTable.so(8826));
+				}
+				finally
+				{
+					Database.ue();
+					Database.DbMutex.ReleaseMutex();
+				}
+				result = list;
+			}
+			finally
+			{
+				if (lockTaken)
+				{
+					Monitor.Exit(locker);
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Exceptions are logged and swallowed here, so the returned task completes without fault
+		/// even when opening fails.
+		/// </summary>
+		private static async Task OpenConnectionAsync()
+		{
+			try
+			{
+				ConnectionOpener.agp(Database.Conn, EmbeddedResources.sd(1124));
+				if ((int)Database.Conn.State == EmbeddedResources.sd(1128))
+				{
+					return;
+				}
+				await Database.Conn.OpenAsync().ConfigureAwait(EmbeddedResources.sd(1132) != 0);
+			}
+			catch (Exception ex)
+			{
+				Log.to(ex.Message, StringTable.so(8560), StringTable.so(8980));
+			}
+		}
+
+		/// <summary>
+		/// Runs action until it succeeds, waiting timeout between attempts but not after the last.
+		/// For example, with retryCount 3 and a step of 1, there are at most 3 attempts and 2
+		/// delays. A null timeout is replaced by a default delay.
+		/// </summary>
+		private static async Task RetryAsync(Func<Task> action, TimeSpan? timeout, int retryCount)
+		{
+			if (!timeout.HasValue)
+			{
+				timeout = new TimeSpan?(TimeSpanFactory.atx(EmbeddedResources.azf(1156)));
+			}
+			if (retryCount <= EmbeddedResources.sd(1164))
+			{
+				throw new ArgumentException(StringTable.so(8993));
+			}
+			while (true)
+			{
+				Exception failure = null;
+				try
+				{
+					await Task.Run(action);
+					return;
+				}
+				catch (Exception ex)
+				{
+					failure = ex;
+				}
+				retryCount -= EmbeddedResources.sd(1188);
+				if (retryCount == 0)
+				{
+					// ExceptionDispatchInfo rethrows the last failure with its original stack
+					// trace instead of wrapping it.
+					ExceptionDispatchInfo.Capture(failure).Throw();
+				}
+				await Task.Delay(timeout.Value);
+			}
+		}
+
+		private static readonly Mutex DbMutex = new Mutex();
+
+		public static readonly object SyncRoot = new object();
+
+		/// <summary>
+		/// Static initializers run in textual order, so ConnectionString is set before Connection
+		/// is built from it. Reordering these fields would pass null to the connection.
+		/// </summary>
+		public static readonly string ConnectionString = StringDecoder.ux(StringTable.so(8244));
+
+		/// <summary>
+		/// One connection is shared by every caller; SqlReader's locks serialise its use.
+		/// </summary>
+		private static readonly SQLiteConnection Connection = new SQLiteConnection(StringTable.so(8929) + Database.ConnectionString);
+	}
+
+	internal static class Localization
+	{
+		static Localization()
+		{
+			Localization.SyncObject = new object();
+			Localization.Switches = new Dictionary<string, bool>();
+			Localization.Messages = new Dictionary<string, string>();
+			Localization.CustomMessages = new Dictionary<string, string>();
+			// Dictionary.Add throws on a duplicate key. Two equal keys here would make the type
+			// initializer fail, and Localization would then be unusable for the rest of the
+			// process.
+			Localization.Messages.Add(StringTable.so(9904), StringTable.so(9935));
+			Localization.Messages.Add(StringTable.so(10012), StringTable.so(10063));
+			Localization.Messages.Add(StringTable.so(10160), StringTable.so(10191));
+			Localization.Messages.Add(StringTable.so(10268), StringTable.so(10287));
+			Localization.Messages.Add(StringTable.so(10352), StringTable.so(10381));
+			Localization.Messages.Add(StringTable.so(10456), StringTable.so(10493));
+			Localization.Messages.Add(StringTable.so(10576), StringTable.so(10621));
+			Localization.Messages.Add(StringTable.so(10712), StringTable.so(10759));
+			Localization.Messages.Add(StringTable.so(10852), StringTable.so(10879));
+			Localization.Messages.Add(StringTable.so(10952), StringTable.so(11029));
+			Localization.Messages.Add(StringTable.so(11152), StringTable.so(11187));
+		}
+
+		private static Dictionary<string, bool> Switches;
+
+		private static Dictionary<string, string> Messages;
+
+		private static Dictionary<string, string> CustomMessages;
+
+		private static object SyncObject;
+
+		private static int Counter;
+	}
+
+	internal sealed class Labels
+	{
+		internal static string Tag;
+
+		internal static string Label;
+	}
+}

@@ -1,0 +1,33 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+
+namespace Integrador.Support
+{
+    internal static class FingerprintCaches
+    {
+        /// <summary>
+        /// Runs once, before the first use of the type. Dictionary.Add throws on a duplicate key,
+        /// so each key must be distinct or type initialization fails.
+        /// </summary>
+        static FingerprintCaches()
+        {
+            lockObject = new object();
+            availabilityCache = new Dictionary<string, bool>();
+            propertyMap = new Dictionary<string, string>();
+            valueCache = new Dictionary<string, string>();
+            propertyMap.Add(StringTable.im(264534), StringTable.im(264549));
+            propertyMap.Add(StringTable.im(264610), StringTable.im(264639));
+            propertyMap.Add(StringTable.im(264714), StringTable.im(264745));
+            propertyMap.Add(StringTable.im(264822), StringTable.im(264841));
+            propertyMap.Add(StringTable.im(264906), StringTable.im(264941));
+            propertyMap.Add(StringTable.im(265022), StringTable.im(265059));
+        }
+
+        private static object lockObject;
+        private static Dictionary<string, bool> availabilityCache;
+        private static Dictionary<string, string> propertyMap;
+        private static Dictionary<string, string> valueCache;
+        private static int cacheCount;
+    }
+}

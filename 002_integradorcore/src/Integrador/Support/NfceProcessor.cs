@@ -1,0 +1,85 @@
+using integradorcore.InternalComponents.Common;
+using System;
+using System.Xml.Linq;
+
+namespace Integrador.Support
+{
+	internal class NfceProcessor : integradorcore.InternalComponents.Common.InternalComponent
+    {
+		private const string HMethod = "H";
+		private const string AutorizacaoLoteMethod = "NfeAutorizacaoLote12";
+		private const string AutorizacaoLoteZipMethod = "NfeAutorizacaoLoteZip12";
+		private const string InutilizacaoMethod = "NfeInutilizacao2Soap12";
+		private const string RecepcaoEventoMethod = "RecepcaoEvento";
+		private const string RetAutorizacaoLoteMethod = "NfeRetAutorizacaoLote12";
+		private const string ConsultaMethod = "NfeConsulta2Soap12";
+		private const string StatusServicoMethod = "NfeStatusServico2Soap12";
+		private const string ConsultaCadastroMethod = "CadConsultaCadastro2Soap12";
+		private const string NfceName = "NFCE";
+
+		/// <summary>
+		/// Static, so one instance is shared by every processor and call.
+		/// </summary>
+		private static readonly IDocumentProcessor documentProcessor = new bl();
+
+		public override string Name
+		{
+			get
+			{
+				return StringTable.im(6758);
+			}
+		}
+
+		/// <summary>
+		/// Errors from parsing or dispatch are caught and returned as a formatted message string,
+		/// not thrown.
+		/// </summary>
+		public override object Process(XDocument xmlInput)
+		{
+
+			// Declared before the try so the catch block can log it; it stays empty if the failure
+			// comes before it is set.
+			string method = string.Empty, returnJson = string.Empty;
+
+			try
+			{
+
+				bk requestJson = (bk)NfceProcessor.documentProcessor.ProcessDocument(xmlInput);
+
+				// Drops one leading marker character when present. A null or empty method throws
+				// here and ends in the catch block.
+				method = requestJson.method.Substring(0, 1).Equals(StringTable.im(6767)) ? requestJson.method.Substring(1) : requestJson.method;
+
+				// Comparisons are exact and case-sensitive; only the first match runs.
+				if (method == StringTable.im(4939))
+					returnJson = RestGateway.abg(requestJson);
+				else if (method == StringTable.im(5106))
+					returnJson = RestGateway.abh(requestJson);
+				else if (method == StringTable.im(5285))
+					returnJson = RestGateway.abi(requestJson);
+				else if (method == StringTable.im(5462))
+					returnJson = RestGateway.abj(requestJson);
+				else if (method == StringTable.im(5627))
+					returnJson = RestGateway.abk(requestJson);
+				else if (method == StringTable.im(5786))
+					returnJson = RestGateway.abl(requestJson);
+				else if (method == StringTable.im(5971))
+					returnJson = RestGateway.abm(requestJson);
+				else if (method == StringTable.im(6144))
+					returnJson = RestGateway.abn(requestJson);
+				else
+					returnJson = string.Format(StringTable.im(6770), requestJson.NumeroSessao, requestJson.method);
+
+			}
+			catch (Exception ex)
+			{
+				Logger.bms(ex.Message, StringTable.im(6918), method, false);
+				Logger.bmt(StringTable.im(6927) + method + StringTable.im(6942) + ex.Message);
+
+				returnJson = string.Format(StringTable.im(6945), method, ex.Message);
+			}
+
+			return returnJson;
+		}
+    }
+}

@@ -1,0 +1,6 @@
+namespace Integrador.Support {
+	internal class PlaceholderHelper {
+		public PlaceholderHelper() {
+		}
+	}
+}
