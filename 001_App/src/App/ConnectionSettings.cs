@@ -64,7 +64,7 @@ namespace App
 		{
 		}
 
-		public string StateRegistration
+		public string ie
 		{
 			get
 			{

@@ -187,6 +187,20 @@ namespace App
 
 		internal readonly int Length;
 
+		/// <summary>
+		/// Reads the int stored at offset, the way Records.PrimaryResourceHolder.ReadInt32 does.
+		/// Without the resource the table is empty and this throws.
+		/// </summary>
+		internal static int sd(int offset)
+		{
+			return BitConverter.ToInt32(EmbeddedResources.ResourceBytes, offset);
+		}
+
+		internal static double azf(int offset)
+		{
+			return BitConverter.ToDouble(EmbeddedResources.ResourceBytes, offset);
+		}
+
 		static EmbeddedResources()
 		{
 			if (EmbeddedResources.ResourceBytes == null)
@@ -219,6 +233,14 @@ namespace App
 		}
 
 		internal static readonly byte[] StringBytes;
+
+		/// <summary>
+		/// No string table ships with this source: the index is returned as invariant digits.
+		/// </summary>
+		internal static string so(int index)
+		{
+			return index.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		}
 	}
 
 	internal sealed class AppSettings
@@ -258,6 +280,14 @@ namespace App
 		internal static string Version;
 
 		internal static string Signature;
+
+		/// <summary>
+		/// Default base address of the REST calls, the same one Settings.GetServerRestUrl gives.
+		/// </summary>
+		internal static string td()
+		{
+			return Integrador.Support.Settings.GetServerRestUrl();
+		}
 	}
 
 	internal static class KeyStore
@@ -283,6 +313,16 @@ namespace App
 	{
 		public Log()
 		{
+		}
+
+		internal static void tq(string message)
+		{
+			Integrador.Support.Logger.bmt(message);
+		}
+
+		internal static void to(string message, string origin, string method)
+		{
+			Integrador.Support.Logger.bms(message, origin, method, false);
 		}
 	}
 
@@ -314,6 +354,20 @@ namespace App
 		private static readonly MemoryStream OutputStream;
 
 		private static readonly byte KeyByte;
+
+		/// <summary>
+		/// The resource stream's bytes as they are; an empty array when there is no resource.
+		/// </summary>
+		internal static byte[] tx(long length, Stream stream)
+		{
+			if (stream == null)
+			{
+				return new byte[0];
+			}
+			MemoryStream buffer = new MemoryStream();
+			stream.CopyTo(buffer);
+			return buffer.ToArray();
+		}
 	}
 
 	internal sealed partial class Database

@@ -1,13 +1,19 @@
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
 using System.Reflection;
 using integradorcore.Application;
+using ServiceStack;
 
 namespace Integrador.Support
 {
     internal class AppPaths
     {
-        internal ComponentFile Settings;
-        internal RuntimeConfig Runtime;
+        internal App.ConnectionSettings Settings;
+        internal ServerSettings Runtime;
         internal string BaseDirectory;
         internal string DataFilePath;
         internal string LogFilePath;
@@ -29,6 +35,68 @@ namespace Integrador.Support
             StateFilePath = BaseDirectory + Integrador.Support.Settings.ConfigStringTwo;
             Logger.bmt(StringTable.im(79372) + StateFilePath);
             Logger.bmt(StringTable.im(79409));
+        }
+
+        /// <summary>
+        /// Loads the installation's settings (the JSON file at DataFilePath) into Settings. A
+        /// missing file throws.
+        /// </summary>
+        internal object All()
+        {
+            Settings = File.ReadAllText(DataFilePath).FromJson<App.ConnectionSettings>();
+            return Settings;
+        }
+
+        /// <summary>
+        /// Ends the other Mono processes that run this same installation (the same entry assembly),
+        /// never the current one. False when one of them could not be ended.
+        /// </summary>
+        internal bool KillMonoProcessByPath()
+        {
+            string entryAssembly = Assembly.GetEntryAssembly().Location;
+            int currentProcess = Process.GetCurrentProcess().Id;
+            bool ended = true;
+            foreach (Process process in Process.GetProcesses())
+            {
+                string[] arguments;
+                try
+                {
+                    arguments = File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0');
+                }
+                catch (Exception)
+                {
+                    continue;
+                }
+                if (process.Id == currentProcess || !arguments[0].Contains("mono") || !arguments.Contains(entryAssembly))
+                    continue;
+                try
+                {
+                    process.Kill();
+                    process.WaitForExit(5000);
+                }
+                catch (Exception ex)
+                {
+                    Logger.bmt(ex.Message);
+                    ended = false;
+                }
+            }
+            return ended;
+        }
+
+        /// <summary>
+        /// Deletes the server parameters file (Settings.ConfigStringFive) when the server it names
+        /// is this machine, by one of its IPv4 addresses.
+        /// </summary>
+        internal void DeleteConfigurationByIPV4IP()
+        {
+            string parametersFile = Path.Combine(RestGateway2.GetPublicIntegradorDir(), Integrador.Support.Settings.ConfigStringFive);
+            if (!File.Exists(parametersFile))
+                return;
+            var parameters = File.ReadAllText(parametersFile).FromJson<ServerSettings>();
+            var addresses = NetworkInterface.GetAllNetworkInterfaces().SelectMany(n => n.GetIPProperties().UnicastAddresses)
+                .Where(a => a.Address.AddressFamily == AddressFamily.InterNetwork).Select(a => a.Address.ToString());
+            if (addresses.Contains(parameters.IpServer))
+                File.Delete(parametersFile);
         }
     }
 }

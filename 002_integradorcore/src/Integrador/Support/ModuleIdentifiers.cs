@@ -6,5 +6,13 @@ namespace Integrador.Support
         /// Private const, so it is visible only inside this class.
         /// </summary>
         private const string ProgramIdentifier = "integradorMFE.Prg.Cz";
+
+        /// <summary>
+        /// Reports a module message through the logger under this program's identifier.
+        /// </summary>
+        internal static void ats(string message, bool console)
+        {
+            Logger.bms(message, ProgramIdentifier, nameof(ats), console);
+        }
     }
 }

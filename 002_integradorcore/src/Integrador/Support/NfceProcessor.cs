@@ -1,12 +1,13 @@
 using integradorcore.InternalComponents.Common;
 using System;
 using System.Xml.Linq;
+using bk = integradorcore.Models.IntegradorNfecDataSend;
 
 namespace Integrador.Support
 {
 	internal class NfceProcessor : integradorcore.InternalComponents.Common.InternalComponent
     {
-		private const string HMethod = "H";
+		internal const string HMethod = "H";
 		private const string AutorizacaoLoteMethod = "NfeAutorizacaoLote12";
 		private const string AutorizacaoLoteZipMethod = "NfeAutorizacaoLoteZip12";
 		private const string InutilizacaoMethod = "NfeInutilizacao2Soap12";

@@ -1,6 +1,8 @@
 using System;
 using System.Net;
+using IntegradorNFCE;
 using RestSharp;
+using bk = integradorcore.Models.IntegradorNfecDataSend;
 
 namespace Integrador.Support
 {
@@ -66,6 +68,55 @@ namespace Integrador.Support
                 Logger.bmt(StringTable.im(6508) + ex.Message);
                 return null;
             }
+        }
+
+        /// <summary>
+        /// One NFC-e operation each, in the order NfceProcessor declares them: the production
+        /// method, or its homologation twin when the request's Homologacao carries the H mark.
+        /// </summary>
+        internal static string abg(bk r)
+        {
+            return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeAutorizacaoLote12(r.NFCEXmlString, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters, r.NumeroSessao) : MetodosNFCEProducao.NfeAutorizacaoLote12(r.NFCEXmlString, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters, r.NumeroSessao);
+        }
+
+        internal static string abh(bk r)
+        {
+            return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeAutorizacaoLoteZip12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters) : MetodosNFCEProducao.NfeAutorizacaoLoteZip12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters);
+        }
+
+        internal static string abi(bk r)
+        {
+            return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeInutilizacao2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters) : MetodosNFCEProducao.NfeInutilizacao2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters);
+        }
+
+        internal static string abj(bk r)
+        {
+            return IsHomologacao(r) ? MetodosNFCEHomologacao.HRecepcaoEvento(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters) : MetodosNFCEProducao.RecepcaoEvento(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters);
+        }
+
+        internal static string abk(bk r)
+        {
+            return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeRetAutorizacaoLote12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters) : MetodosNFCEProducao.NfeRetAutorizacaoLote12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters);
+        }
+
+        internal static string abl(bk r)
+        {
+            return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeConsulta2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters) : MetodosNFCEProducao.NfeConsulta2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters);
+        }
+
+        internal static string abm(bk r)
+        {
+            return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeStatusServico2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters) : MetodosNFCEProducao.NfeStatusServico2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters);
+        }
+
+        internal static string abn(bk r)
+        {
+            return IsHomologacao(r) ? MetodosNFCEHomologacao.HCadConsultaCadastro2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters) : MetodosNFCEProducao.CadConsultaCadastro2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters);
+        }
+
+        private static bool IsHomologacao(bk r)
+        {
+            return r.Homologacao == NfceProcessor.HMethod;
         }
     }
 }

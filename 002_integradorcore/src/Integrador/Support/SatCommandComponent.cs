@@ -1,6 +1,7 @@
 using integradorcore.InternalComponents.Common;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml.Linq;
+using Records;
 namespace Integrador.Support
 {
 	internal partial class SatCommandComponent : InternalComponent
@@ -109,7 +110,7 @@ namespace Integrador.Support
 				}
 				else if (code == StringTable.im(4728))
 				{
-					text = RestGateway2.bkv(asr(new SalesDataRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosVenda), 15000));
+					text = RestGateway2.bkv(asr(new SaleRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosVenda), 15000));
 				}
 				else if (code == StringTable.im(4761))
 				{
@@ -123,27 +124,27 @@ namespace Integrador.Support
 				}
 				else if (code == StringTable.im(26399))
 				{
-					text = RestGateway2.bkv(asr(new ConfigurationRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosConfiguracao), 20000));
+					text = RestGateway2.bkv(asr(new ConfigRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosConfiguracao), 20000));
 				}
 				else if (code == StringTable.im(26450))
 				{
 					// Same shape and timeout as the previous branch. Only the forwarded code
 					// differs.
-					text = RestGateway2.bkv(asr(new ConfigurationRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosConfiguracao), 20000));
+					text = RestGateway2.bkv(asr(new ConfigRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosConfiguracao), 20000));
 				}
 				else if (code == StringTable.im(26507))
 				{
-					text = RestGateway2.bkv(asr(new SessionCodeRequest<string, int, string, int>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.CNumeroDeSessao), 20000));
+					text = RestGateway2.bkv(asr(new StatusQuery<string, int, string, int>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.CNumeroDeSessao), 20000));
 				}
 				else if (code == StringTable.im(4842))
 				{
-					text = RestGateway2.bkv(asr(new SessionOnlyRequest<string, int>(code, request.NumeroSessao), 15000));
+					text = RestGateway2.bkv(asr(new SessionRef<string, int>(code, request.NumeroSessao), 15000));
 				}
 				else if (code == StringTable.im(26550))
 				{
 					// Forwards the code handled by an earlier branch instead of its own, so two
 					// input codes reach the same service command.
-					text = RestGateway2.bkv(asr(new SessionOnlyRequest<string, int>(StringTable.im(4842), request.NumeroSessao), 15000));
+					text = RestGateway2.bkv(asr(new SessionRef<string, int>(StringTable.im(4842), request.NumeroSessao), 15000));
 				}
 				else if (code == StringTable.im(26575))
 				{
@@ -155,15 +156,15 @@ namespace Integrador.Support
 				}
 				else if (code == StringTable.im(26687))
 				{
-					text = RestGateway2.bkv(asr(new ManufacturerRequest<string, int, string, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.Fabricante, request.VersaoAC), 15000));
+					text = RestGateway2.bkv(asr(new DeviceAssociation<string, int, string, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.Fabricante, request.VersaoAC), 15000));
 				}
 				else if (code == StringTable.im(26716))
 				{
-					text = RestGateway2.bkv(asr(new ActivationCodeChangeRequest<string, int, string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.Opcao, request.NovoCodigo, request.ConfNovoCodigo), 20000));
+					text = RestGateway2.bkv(asr(new ChangeCodeRequest<string, int, string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.Opcao, request.NovoCodigo, request.ConfNovoCodigo), 20000));
 				}
 				else if (code == StringTable.im(26761))
 				{
-					text = RestGateway2.bkv(asr(new SalesDataRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosVenda), 300000));
+					text = RestGateway2.bkv(asr(new SaleRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosVenda), 300000));
 				}
 				else if (code == StringTable.im(26786))
 				{

@@ -36,7 +36,7 @@ namespace Integrador.Support
         /// are stored as strings, and DBNull becomes an empty string. A BLOB is stored as a byte[]
         /// or as null. With no rows the list is empty.
         /// </summary>
-        internal static List<Dictionary<string, object>> SqlReader(string sql)
+        internal static List<Dictionary<string, object>> SqlReader(string sql, params SQLiteParameter[] parameters)
         {
             lock (SyncRoot)
             {
@@ -49,6 +49,7 @@ namespace Integrador.Support
                     Retry(OpenConnection, null, 30).Wait();
                     SQLiteCommand command = Conn.CreateCommand();
                     command.CommandText = sql;
+                    command.Parameters.AddRange(parameters);
                     SQLiteDataReader reader = command.ExecuteReader();
 
                     List<string> fields = new List<string>();

@@ -1,7 +1,9 @@
 using GizminNetworks;
 using System;
+using System.Linq;
 using System.Management;
 using System.Security.Cryptography;
+using System.Text;
 
 namespace Integrador.Support
 {
@@ -46,6 +48,56 @@ namespace Integrador.Support
         /// </summary>
         private WmiFingerprintConstants()
         {
+        }
+
+        /// <summary>
+        /// This Windows machine's key: its processor, BIOS, disk, board, video and enabled network
+        /// adapter identifiers, hashed.
+        /// </summary>
+        internal static string GetApplicationAccessKey()
+        {
+            try
+            {
+                return Hash(string.Join(Separator,
+                    Query(ProcessorClass, null, ProcessorIdProperty, NameProperty, MaxClockSpeedProperty),
+                    Query(BiosClass, null, ManufacturerProperty, SmbiosBiosVersionProperty, IdentificationCodeProperty, SerialNumberProperty, ReleaseDateProperty, VersionProperty),
+                    Query(DiskDriveClass, null, ModelProperty, ManufacturerProperty, SignatureProperty, TotalHeadsProperty),
+                    Query(BaseBoardClass, null, ModelProperty, ManufacturerProperty, NameProperty, SerialNumberProperty),
+                    Query(VideoControllerClass, null, DriverVersionProperty, NameProperty),
+                    Query(NetworkAdapterConfigurationClass, IpEnabledProperty, MacAddressProperty)));
+            }
+            catch (Exception ex)
+            {
+                Logger.bms(ex.Message, FingerprintErrorMessage, nameof(GetApplicationAccessKey), false);
+                throw new Exception(FingerprintErrorMessage, ex);
+            }
+        }
+
+        /// <summary>
+        /// The given properties of the first instance of a WMI class; with a condition, of the
+        /// first instance where that property is True.
+        /// </summary>
+        private static string Query(string wmiClass, string condition, params string[] properties)
+        {
+            foreach (ManagementObject item in new ManagementClass(wmiClass).GetInstances())
+            {
+                if (condition != null && item[condition]?.ToString() != TrueValue)
+                    continue;
+                return string.Concat(properties.Select(property => item[property]?.ToString()));
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// SHA-256 of the identifiers, the first 32 hex digits in groups of four.
+        /// </summary>
+        internal static string Hash(string identifiers)
+        {
+            byte[] hash;
+            lock (hashAlgorithm)
+                hash = hashAlgorithm.ComputeHash(Encoding.UTF8.GetBytes(identifiers));
+            string hex = BitConverter.ToString(hash).Replace(Separator, "");
+            return string.Join(Separator, Enumerable.Range(0, 8).Select(i => hex.Substring(i * 4, 4)));
         }
     }
 }

@@ -1,3 +1,4 @@
+using Integrador.Support;
 using integradorcore.Models;
 using Newtonsoft.Json;
 using ServiceStack;

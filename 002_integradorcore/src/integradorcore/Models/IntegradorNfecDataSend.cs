@@ -6,7 +6,7 @@ namespace integradorcore.Models
     /// Every field is a string, including amounts, counts and numbers such as ValorCFe, TotalNotas
     /// and nNF, so callers format and parse them. Unset fields stay null.
     /// </summary>
-    public class IntegradorNfecDataSend
+    public class IntegradorNfecDataSend : Integrador.Support.RequestBase
     {
         public IntegradorNfecDataSend() { }
         public string Identificador { get; set; }

@@ -1,0 +1,13 @@
+namespace App
+{
+	internal sealed partial class Database
+	{
+		/// <summary>
+		/// Per-query cleanup, the same as Integrador.Support.SqliteDatabase.boo.
+		/// </summary>
+		internal static void ue()
+		{
+			Integrador.Support.SqliteDatabase.boo();
+		}
+	}
+}

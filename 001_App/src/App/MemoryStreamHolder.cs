@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace App
+{
+	internal static class MemoryStreamHolder
+	{
+		internal static MemoryStream Buffer = null;
+	}
+}

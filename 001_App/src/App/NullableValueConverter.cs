@@ -1,0 +1,10 @@
+namespace App
+{
+	internal static class NullableValueConverter
+	{
+		internal static object adw(object value)
+		{
+			return value.ToString();
+		}
+	}
+}

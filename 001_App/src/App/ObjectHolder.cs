@@ -1,0 +1,7 @@
+namespace App
+{
+	internal static class ObjectHolder
+	{
+		internal static object Value = null;
+	}
+}

@@ -1,0 +1,7 @@
+namespace App
+{
+	internal static class StringHolder
+	{
+		internal static string Text = null;
+	}
+}

@@ -1,0 +1,10 @@
+namespace App
+{
+	internal static class ValueToStringConverter
+	{
+		internal static object awa(object value)
+		{
+			return (byte[])value;
+		}
+	}
+}
