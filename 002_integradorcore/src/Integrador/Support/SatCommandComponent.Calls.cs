@@ -12,7 +12,7 @@ namespace Integrador.Support
 		/// The certificate this component keeps: the one in the user's store issued to the MF-e
 		/// service's address, or null when there is none.
 		/// </summary>
-		private X509Certificate2 asr()
+		internal X509Certificate2 asr()
 		{
 			X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
 			store.Open(OpenFlags.ReadOnly);
@@ -30,7 +30,7 @@ namespace Integrador.Support
 		/// The call to the MF-e service for one command: a POST of the request record as the JSON
 		/// payload, waiting at most timeout milliseconds. RestGateway2.bkv sends it.
 		/// </summary>
-		private object asr(object request, int timeout)
+		internal object asr(object request, int timeout)
 		{
 			RestRequest call = new RestRequest((Method)System.Enum.Parse(typeof(Method), PostMethod));
 			call.Timeout = timeout;
@@ -42,7 +42,7 @@ namespace Integrador.Support
 		/// <summary>
 		/// Whether the text is a bare message rather than a reply of separated fields.
 		/// </summary>
-		private bool asr(string message)
+		internal bool asr(string message)
 		{
 			return !message.Contains(FieldSeparator);
 		}

@@ -72,7 +72,7 @@ namespace integradorcore.IntegradorProcess
                 FileNameInput = $"{fileInfo.Name} - DataAlteracao:{fileInfo.LastWriteTime} - DataAcesso:{fileInfo.LastAccessTime}";
                 xmlOnline.FileName = FileNameInput;
 
-                FileNameResponse = $"{Guid.NewGuid()} - {DateTime.Now}.xml";
+                FileNameResponse = $"{Guid.NewGuid()} - {DateTime.Now:yyyy-MM-dd HH-mm-ss}.xml";
                 Logger.Log("Arquivo XML recebido: " + FileNameResponse);
 
                 OutputFolder = output;
