@@ -16,7 +16,7 @@ namespace integradorcore.Tests
             {
                 MfeStandIn.MfeService.Serve();
             }
-            catch (HttpListenerException)
+            catch (Exception ex) when (ex is HttpListenerException || ex is System.Net.Sockets.SocketException)
             {
                 // A stand-in started by hand already serves the address.
             }
