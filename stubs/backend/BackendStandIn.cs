@@ -9,6 +9,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
+using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -45,7 +46,7 @@ namespace BackendStandIn
                     string answer;
                     try
                     {
-                        answer = Answer(context.Request, body.Length > 0 ? JToken.Parse(body) : null, ref status);
+                        answer = Answer(context.Request, body.Length == 0 ? null : context.Request.ContentType.StartsWith("application/x-www-form-urlencoded") ? Form(body) : JToken.Parse(body), ref status);
                     }
                     catch (Exception ex)
                     {
@@ -60,6 +61,12 @@ namespace BackendStandIn
                 }
             }) { IsBackground = true }.Start();
             return listener;
+        }
+
+        private static JObject Form(string body)
+        {
+            var fields = HttpUtility.ParseQueryString(body);
+            return new JObject(fields.AllKeys.Select(key => new JProperty(key, fields[key])));
         }
 
         private static string Answer(HttpListenerRequest request, JToken body, ref int status)
