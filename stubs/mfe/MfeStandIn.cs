@@ -68,7 +68,7 @@ namespace MfeStandIn
                         XElement command;
                         try { command = XElement.Load(file); } catch (Exception) { continue; }
                         string id = (string)command.Element("Id");
-                        File.WriteAllText(Path.Combine(output, id + ".xml"), Answer(id, (string)command.Element("Operacao"), command.Elements("info").ToDictionary(i => (string)i.Attribute("campo"), i => i.Value)));
+                        File.WriteAllText(Path.Combine(output, id + ".xml"), Answer(id, (string)command.Element("Operacao"), command.Elements("info").ToDictionary(i => (string)i.Attribute("campo"), i => string.Concat(i.Nodes()))));
                         File.Delete(file);
                     }
                     Thread.Sleep(100);
