@@ -47,9 +47,9 @@ namespace integradorcore.Tests
         }
 
         /// <summary>
-        /// Runs the example host with the given commands and its input closed; the printed lines.
+        /// Starts the example host with the given commands; it stays up until its input is closed.
         /// </summary>
-        internal List<string> Run(params string[] commands)
+        internal Process Start(params string[] commands)
         {
             var start = new ProcessStartInfo("mono", string.Join(" ", new[] { Path.Combine(App, "host.exe") }.Concat(commands).Select(c => "\"" + c.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"")))
             {
@@ -59,18 +59,21 @@ namespace integradorcore.Tests
             };
             start.EnvironmentVariables["IntegradorDataDir"] = Data;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (var host = Process.Start(start))
+            return Process.Start(start);
+        }
+
+        /// <summary>
+        /// Runs the example host with the given commands and its input closed; the printed lines.
+        /// </summary>
+        internal List<string> Run(params string[] commands)
+        {
+            using (var host = Start(commands))
             {
                 host.StandardInput.Close();
                 string output = host.StandardOutput.ReadToEnd();
-                Assert(host.WaitForExit(60000));
+                Xunit.Assert.True(host.WaitForExit(60000), "host did not end");
                 return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             }
-        }
-
-        private static void Assert(bool exited)
-        {
-            Xunit.Assert.True(exited, "host did not end");
         }
 
         /// <summary>

@@ -36,6 +36,24 @@ namespace integradorcore.Tests
         }
 
         [Fact]
+        public void StartIntegrador_EndsTheOtherHostOfTheSameInstallationOnly()
+        {
+            var installation = new Installation();
+            installation.WriteSettings("12345678000190");
+            using (var first = installation.Start("[\"StartIntegrador\"]"))
+            {
+                while (!first.StandardOutput.ReadLine().StartsWith("\""))
+                {
+                }
+
+                var output = installation.Run("[\"StartIntegrador\"]");
+
+                Assert.True(first.WaitForExit(10000));
+                Assert.StartsWith("\"{", output.Last());
+            }
+        }
+
+        [Fact]
         public void StartIntegrador_WithoutSettingsFile_EndsInTheException()
         {
             var installation = new Installation();

@@ -58,16 +58,17 @@ namespace Integrador.Support
             bool ended = true;
             foreach (Process process in Process.GetProcesses())
             {
-                string[] arguments;
+                bool runsEntryAssembly;
                 try
                 {
-                    arguments = File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0');
+                    // Mono maps the assembly it runs, under its full path.
+                    runsEntryAssembly = process.ProcessName.StartsWith("mono") && File.ReadLines("/proc/" + process.Id + "/maps").Any(line => line.EndsWith(" " + entryAssembly));
                 }
                 catch (Exception)
                 {
                     continue;
                 }
-                if (process.Id == currentProcess || !arguments[0].Contains("mono") || !arguments.Contains(entryAssembly))
+                if (process.Id == currentProcess || !runsEntryAssembly)
                     continue;
                 try
                 {
