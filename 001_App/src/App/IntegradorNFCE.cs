@@ -239,7 +239,7 @@ namespace App
 		/// </summary>
 		internal static string so(int index)
 		{
-			return index.ToString(System.Globalization.CultureInfo.InvariantCulture);
+			return Integrador.Support.StringTable.Get(index);
 		}
 	}
 
@@ -356,17 +356,11 @@ namespace App
 		private static readonly byte KeyByte;
 
 		/// <summary>
-		/// The resource stream's bytes as they are; an empty array when there is no resource.
+		/// The same reader as Records.StreamBytesReader.ix.
 		/// </summary>
 		internal static byte[] tx(long length, Stream stream)
 		{
-			if (stream == null)
-			{
-				return new byte[0];
-			}
-			MemoryStream buffer = new MemoryStream();
-			stream.CopyTo(buffer);
-			return buffer.ToArray();
+			return Records.StreamBytesReader.ix(length, stream);
 		}
 	}
 

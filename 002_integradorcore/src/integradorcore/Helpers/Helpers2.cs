@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Globalization;
 using System.Linq;
@@ -58,7 +59,7 @@ namespace integradorcore.Helpers
         {
             Run(nameof(StartDownloadTablesTask), () =>
             {
-                foreach (var news in ApiCalls.GetServerStatus().FromJson<System.Collections.Generic.List<NewsItem>>() ?? new System.Collections.Generic.List<NewsItem>())
+                foreach (var news in ApiCalls.GetServerStatus().FromJson<List<NewsItem>>() ?? new List<NewsItem>())
                     SqliteDatabase.SqlReader("INSERT OR REPLACE INTO news (Id, News, [Date]) VALUES (@id, @news, @date)",
                         new SQLiteParameter("@id", news.Id), new SQLiteParameter("@news", news.News), new SQLiteParameter("@date", news.Date));
             });
