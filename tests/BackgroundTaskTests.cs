@@ -60,6 +60,12 @@ namespace integradorcore.Tests
         }
 
         [Fact]
+        public void QueryFailingAfterItRan_ReachesTheCaller()
+        {
+            Assert.ThrowsAny<System.Exception>(() => SqliteDatabase.SqlReader("SELECT 1 AS Id, 2 AS id"));
+        }
+
+        [Fact]
         public void NothingToSend_SendsNothing()
         {
             int logs = Backend.Logs.Count;

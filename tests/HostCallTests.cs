@@ -83,7 +83,7 @@ namespace integradorcore.Tests
             Assert.Contains("realizada com sucesso", Mfe("TestConsultaMfe"));
             Assert.Equal(new[] { "10000", "Resposta com sucesso", "ATIVADO", "1234" }, Mfe("ExtrairConsultarStatusOperacionalMfe", "1234").Split('|').Skip(1).Take(4));
             Assert.StartsWith("Log do MF-e da ativação 1234 ", Encoding.UTF8.GetString(Convert.FromBase64String(Mfe("ExtrairLogMfe", "1234").Split('|').Last())));
-            Assert.EndsWith("|Ativarstmart|sucesso|CodigoAtivacao=1234;DoctoNumero=12345678000190;CodigoLink=L1", Mfe("LinkMfe", "1234", "12.345.678/0001-90", "L1"));
+            Assert.EndsWith("|AssociarAssinatura|sucesso|CodigoAtivacao=1234;DoctoNumero=12345678000190;CodigoLink=L1", Mfe("LinkMfe", "1234", "12.345.678/0001-90", "L1"));
             Assert.EndsWith("|ConfigurarRede|sucesso|CodigoAtivacao=1234;DadosConfiguracao=<rede />", Mfe("ConfigNetworkMfe", "1234", "<rede />"));
             Assert.EndsWith("|Ativarstmart|sucesso|CodigoAtivacao=1234;CNPJ=12345678000190;SistemaAutorizado=1;CUF=35", Mfe("ActiveMfe", "1234", "12.345.678/0001-90", "35", "1"));
         }

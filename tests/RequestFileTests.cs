@@ -40,7 +40,8 @@ namespace integradorcore.Tests
             string folder = Path.Combine(Installation.InProcessData, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string file = Path.Combine(folder, "request.xml");
-            File.WriteAllText(file, request);
+            if (request != null)
+                File.WriteAllText(file, request);
             new IntegradorProcess.IntegradorProcess().ProcessFile(file, folder);
             return File.ReadAllText(Directory.GetFiles(folder, "*.xml").Single(f => f != file));
         }
@@ -48,9 +49,9 @@ namespace integradorcore.Tests
         [Fact]
         public void SaleRequestFile_IsAnsweredByTheMfeServiceInTheResponseFile()
         {
-            string response = Process(Request("26236", "4728", Parameter("NumeroSessao", "123456") + Parameter("CodigoDeAtivacao", "12345678") + Parameter("DadosVenda", "venda")));
+            string response = Process(Request("26236", "4728", Parameter("NumeroSessao", "123456") + Parameter("CodigoDeAtivacao", "12345678") + Parameter("DadosVenda", @"venda ""1"" em C:\vendas\dia.xml")));
 
-            Assert.Contains("<MESSAGE>123456|4728|Comando 4728 executado: CodAtivacao=12345678, DadosVenda=venda</MESSAGE>", response);
+            Assert.Contains(@"<MESSAGE>123456|4728|Comando 4728 executado: CodAtivacao=12345678, DadosVenda=venda ""1"" em C:\vendas\dia.xml</MESSAGE>", response);
         }
 
         [Fact]
@@ -75,6 +76,13 @@ namespace integradorcore.Tests
             string withoutTransactions = Process(Request("26236", "4728", "", transactions: false));
             Assert.Contains("&lt;STATUS&gt;FAIL&lt;/STATUS&gt;", withoutTransactions);
             Assert.Contains("O xml não contem transactions", withoutTransactions);
+        }
+
+        [Fact]
+        public void FileThatIsNotXml_OrIsMissing_GetsAnXmlErrorReply()
+        {
+            Assert.Equal("Request de pagamento não permitida.", XDocument.Parse(Process("venda 1")).Root.Value);
+            Assert.Contains("<STATUS>ERROR</STATUS>", Process(null));
         }
 
         [Fact]

@@ -97,6 +97,7 @@ namespace MfeStandIn
                         : id + "|15000|Transferência completa|" + Convert.ToBase64String(Encoding.UTF8.GetBytes("Log do MF-e da ativação " + code + " em " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss")));
                     break;
                 case "Ativarstmart":
+                case "AssociarAssinatura":
                 case "ConfigurarRede":
                     result = id + "|" + operation + "|sucesso|" + string.Join(";", info.Where(i => i.Key != "ChaveAcesso").Select(i => i.Key + "=" + i.Value));
                     break;

@@ -405,9 +405,9 @@ namespace App
 					// Blocking with Wait() keeps the whole call on one thread. ReleaseMutex must
 					// run on the thread that acquired the mutex.
 					Database.RetryAsync(func, timeSpan, EmbeddedResources.sd(1084)).Wait();
-					SQLiteCommand cmd = Database.Connection.CreateCommand();
+					using SQLiteCommand cmd = Database.Connection.CreateCommand();
 					cmd.CommandText = sql;
-					SQLiteDataReader sqLiteDataReader = cmd.ExecuteReader();
+					using SQLiteDataReader sqLiteDataReader = cmd.ExecuteReader();
 					List<string> columns = new List<string>();
 					// Column names are read once, and only when there are rows.
 					if (sqLiteDataReader.HasRows)
@@ -463,6 +463,7 @@ namespace App
 				catch
 				{
 					Log.to(StringTable.so(8699), StringTable.so(8560), StringTable.so(8826));
+					throw;
 				}
 				finally
 				{
@@ -482,8 +483,7 @@ namespace App
 		}
 
 		/// <summary>
-		/// Exceptions are logged and swallowed here, so the returned task completes without fault
-		/// even when opening fails.
+		/// Exceptions are logged and rethrown, so RetryAsync tries again when opening fails.
 		/// </summary>
 		private static async Task OpenConnectionAsync()
 		{
@@ -499,6 +499,7 @@ namespace App
 			catch (Exception ex)
 			{
 				Log.to(ex.Message, StringTable.so(8560), StringTable.so(8980));
+				throw;
 			}
 		}
 

@@ -23,8 +23,8 @@ namespace Integrador.Support
         }
 
         /// <summary>
-        /// Per-query cleanup: SqlReader leaves its command and reader to the collector, so they are
-        /// finalized here and release their statements before the next query.
+        /// Per-query cleanup: collects and finalizes what the query left behind before the next
+        /// query.
         /// </summary>
         internal static void boo()
         {

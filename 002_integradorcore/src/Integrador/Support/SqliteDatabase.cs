@@ -47,10 +47,10 @@ namespace Integrador.Support
                     // Blocks synchronously, so the mutex is released later by the same thread that
                     // acquired it. Mutex ownership is tied to the thread.
                     Retry(OpenConnection, null, 30).Wait();
-                    SQLiteCommand command = Conn.CreateCommand();
+                    using SQLiteCommand command = Conn.CreateCommand();
                     command.CommandText = sql;
                     command.Parameters.AddRange(parameters);
-                    SQLiteDataReader reader = command.ExecuteReader();
+                    using SQLiteDataReader reader = command.ExecuteReader();
 
                     List<string> fields = new List<string>();
                     // When there are no rows, column names are never read.
@@ -95,9 +95,10 @@ namespace Integrador.Support
                 }
                 catch
                 {
-                    // Any other exception is logged and not rethrown. The caller receives the rows
-                    // read so far.
+                    // Any other exception is logged and rethrown, so the caller never takes the
+                    // rows read so far for the whole result.
                     Logger.bms("ClosedConnection.", "SQL", "SqlReader", false);
+                    throw;
                 }
                 finally
                 {
@@ -120,6 +121,8 @@ namespace Integrador.Support
             catch (Exception exception)
             {
                 Logger.bms(exception.ToJson(), "SQL", "OpenConnection", false);
+                // Rethrown so that Retry tries again, and SqlReader fails after the last attempt.
+                throw;
             }
             catch
             {

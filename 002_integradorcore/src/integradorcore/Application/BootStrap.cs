@@ -177,7 +177,7 @@ namespace integradorcore.Application
                 
                 if (DatabaseHandler.LocalMachine == null)
                 {
-                    var filename = string.Format("ErroIntegradorRemoto_{0}.txt", DateTime.Now);
+                    var filename = string.Format("ErroIntegradorRemoto_{0:yyyy-MM-dd HH-mm-ss}.txt", DateTime.Now);
                     var sw = new StreamWriter(Path.Combine(RestGateway2.GetPublicIntegradorDir(), filename));
                     sw.WriteLine(Settings.ServerEndpoints);
                     sw.Close();

@@ -90,9 +90,10 @@ namespace integradorcore.Application
             request.AddHeader("headers", "Content-Type: application/json");
             request.AddHeader("text/json", "");
 
-            if (getAll == false)
+            if (getAll == false && !string.IsNullOrEmpty(jComponents))
             {
-                // With getAll false, jComponents must hold a JSON list of components.
+                // With getAll false, a JSON list in jComponents names the components. Without one,
+                // the local registry is sent, as in GetComponentsFromDownload.
                 var components = ServiceStack.Text.JsonSerializer.DeserializeFromString<List<Component>>(jComponents)
                     .Select(c => new Tuple<int, string>(c.ComponentIDToInt, c.VersionNumber)).ToList();
                 request.AddJsonBody(components);
@@ -105,7 +106,8 @@ namespace integradorcore.Application
             }
 
             var response = client.Execute(request);
-            var updates = ServiceStack.Text.JsonSerializer.DeserializeFromString<List<Component>>(response.Content);
+            // An empty body (server unreachable or failing) gives no updates.
+            var updates = ServiceStack.Text.JsonSerializer.DeserializeFromString<List<Component>>(response.Content) ?? new List<Component>();
 
             return LinkValidatorRules(updates);
         }

@@ -96,7 +96,7 @@ namespace integradorcore.Helpers
         /// </summary>
         public static bool CheckServiceMfe()
         {
-            ServiceController controllerService = GetControllerWmcf();
+            using ServiceController controllerService = GetControllerWmcf();
             bool result = controllerService.Status == ServiceControllerStatus.Running;
             return result;
         }
@@ -107,7 +107,7 @@ namespace integradorcore.Helpers
         /// </summary>
         public static bool StartServiceMfe()
         {
-            ServiceController controllerService = GetControllerWmcf();
+            using ServiceController controllerService = GetControllerWmcf();
             if (controllerService.Status == ServiceControllerStatus.Running)
             {
                 return true;
@@ -181,7 +181,7 @@ namespace integradorcore.Helpers
                                   GetInfoXml("CodigoAtivacao", activationCode, true) +
                                   GetInfoXml("DoctoNumero", taxId, true) +
                                   GetInfoXml("CodigoLink", linkKey, true);
-                string id = CreateFileIntecrador(input, "Ativarstmart", dataInfo);
+                string id = CreateFileIntecrador(input, "AssociarAssinatura", dataInfo);
 
                 XmlDocument xmlDoc = GetXmlOutput(output, id);
                 XmlNode xmlNode = xmlDoc.SelectSingleNode("//versao");
@@ -235,8 +235,9 @@ namespace integradorcore.Helpers
             return CreateFileIntecrador(path, command, dataInfo);
         }
         /// <summary>
-        /// Builds one fragment with a trailing comma, e.g. ("CUF", "35") gives &lt;info
-        /// campo="CUF"&gt;35&lt;/info&gt;, and the value goes in verbatim, without XML escaping.
+        /// Builds one fragment, with a trailing comma unless hasComma is false, e.g. ("CUF", "35")
+        /// gives &lt;info campo="CUF"&gt;35&lt;/info&gt;, and the value goes in verbatim, without
+        /// XML escaping.
         /// </summary>
         private static string GetInfoXml(string prop, string hasInfo, bool hasComma = true)
         {
@@ -245,7 +246,7 @@ namespace integradorcore.Helpers
             string valores = xmlParseInfoSend.Replace("xyzProp", prop);
             if (!hasComma)
             {
-                return valores.Replace("xyzValue", hasInfo);
+                return valores.Replace("xyzValue", hasInfo).TrimEnd(',');
             }
             return valores.Replace("xyzValue", $"{hasInfo}");
         }

@@ -15,6 +15,11 @@ namespace integradorcore.Helpers
         const string METHOD = "OnChangedWindows";
         const string TYPE = "SERVER";
 
+        /// <summary>
+        /// The running watchers are kept here, so they live on after Run and RunWindows return.
+        /// </summary>
+        private static FileSystemWatcher watcher, watcherWindows;
+
         public Watcher()
         {
         }
@@ -24,7 +29,7 @@ namespace integradorcore.Helpers
             Logger.bmt("Pasta Watcher: " + BootStrap.FiscalCallHandler.Settings.inputFolder);
             // Watches the configured input folder for XML files. Created and Renamed both trigger
             // processing, so renaming a file to .xml inside the folder also processes it.
-            FileSystemWatcher watcher = new FileSystemWatcher
+            watcher = new FileSystemWatcher
             {
                 Path = BootStrap.FiscalCallHandler.Settings.inputFolder,
                 NotifyFilter = NotifyFilters.FileName | NotifyFilters.Size,
@@ -43,14 +48,14 @@ namespace integradorcore.Helpers
         public void RunWindows()
         {
             MerchantJson merchant = new MerchantSystemsService(false).ayi(StringTable.im(48939)).MerchantJSON.FromJson<MerchantJson>();
-            FileSystemWatcher watcher = new FileSystemWatcher
+            watcherWindows = new FileSystemWatcher
             {
                 Path = merchant.inputFolder,
                 NotifyFilter = NotifyFilters.FileName | NotifyFilters.Size,
                 Filter = "*.xml"
             };
-            watcher.Created += OnChangedWindows;
-            watcher.EnableRaisingEvents = true;
+            watcherWindows.Created += OnChangedWindows;
+            watcherWindows.EnableRaisingEvents = true;
         }
 
         private static void OnChanged(object source, FileSystemEventArgs e)

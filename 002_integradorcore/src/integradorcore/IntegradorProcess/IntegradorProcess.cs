@@ -66,6 +66,9 @@ namespace integradorcore.IntegradorProcess
             try
             {
                 xmlOnline = new EnviarDadosVendaXml();
+                // Errors raised before the request is loaded go into a bare RETURN document of
+                // this call.
+                Doc = new XDocument(new XElement("RETURN"));
 
                 var fileInfo = new FileInfo(fullPath);
                 ShortFileNameInput = fileInfo.Name;
@@ -132,9 +135,7 @@ namespace integradorcore.IntegradorProcess
                 Logger.Log($"Erro ao processar solicitação do cliente: {ex.ToJson()}", "Process", "ERROR", false);
                 
                 var swx = new StreamWriter(Path.Combine(OutputFolder, FileNameResponse));
-                // Verbatim string: the trailing \r\n is written as four literal characters,
-                // followed by WriteLine's own newline.
-                swx.WriteLine(@"<RETURN><ERROR><MESSAGE>Request de pagamento não permitida.</MESSAGE></ERROR></RETURN>\r\n");
+                swx.WriteLine(@"<RETURN><ERROR><MESSAGE>Request de pagamento não permitida.</MESSAGE></ERROR></RETURN>");
                 swx.Close();
                 return $"<RETURN><ERROR><MESSAGE>{ex.Message}</MESSAGE><INNERMESSAGE>{ex.InnerException?.Message ?? string.Empty}</INNERMESSAGE></ERROR></RETURN>";
             }
@@ -268,9 +269,9 @@ namespace integradorcore.IntegradorProcess
             // it.
             RemoveDocElement("component");
 
-            // Backslashes are stripped after serializing, so escape sequences in the serialized
-            // text lose their backslash.
-            XDocument xDocumentRetorn = StringToXml(json.ToJson().Replace(@"\r\n", @"").Replace(@"\n", @"").Replace(@"\", string.Empty));
+            // Escaped line breaks are dropped after serializing, and every other escape keeps its
+            // character, so quotes and backslashes of the text stay as they were.
+            XDocument xDocumentRetorn = StringToXml(Regex.Replace(json.ToJson(), @"\\r\\n|\\n|\\(.)", "$1"));
             // A STATUS block is added only when both arguments are non-empty. The success path
             // passes an empty message, so it gets none.
             if (!string.IsNullOrEmpty(status))
@@ -362,12 +363,12 @@ namespace integradorcore.IntegradorProcess
 
         private void DeleteFile(string fullPath)
         {
-            // Fire-and-forget. Failed deletes are retried every 200 ms for as long as the file
-            // exists, and the caller never waits for it.
+            // Fire-and-forget. Failed deletes are retried every 200 ms while the file exists, for
+            // about a minute, and the caller never waits for it.
             Task.Run(() => 
             {
                 var file = new FileInfo(fullPath);
-                while (file.Exists)
+                for (int attempt = 0; file.Exists && attempt < 300; attempt++)
                 {
                     try
                     {
@@ -395,7 +396,7 @@ namespace integradorcore.IntegradorProcess
             {
                 throw new IntegradorCoreException($"Elemento Component '{elementComponent}' desconhecido.");
             }
-            elementComponent = Regex.Replace(elementComponent, @"/c", string.Empty);
+            elementComponent = Regex.Replace(elementComponent, @"/c", string.Empty, RegexOptions.IgnoreCase);
             
             // COMBO and TRANSACTION share the COMBO entry. On this path a missing entry returns
             // null instead of throwing.
