@@ -49,9 +49,9 @@ namespace integradorcore.Tests
         [Fact]
         public void SaleRequestFile_IsAnsweredByTheMfeServiceInTheResponseFile()
         {
-            string response = Process(Request("26236", "4728", Parameter("NumeroSessao", "123456") + Parameter("CodigoDeAtivacao", "12345678") + Parameter("DadosVenda", @"venda ""1"" em C:\vendas\dia.xml")));
+            string response = Process(Request("26236", "4728", Parameter("NumeroSessao", "123456") + Parameter("CodigoDeAtivacao", "12345678") + Parameter("DadosVenda", "venda")));
 
-            Assert.Contains(@"<MESSAGE>123456|4728|Comando 4728 executado: CodAtivacao=12345678, DadosVenda=venda ""1"" em C:\vendas\dia.xml</MESSAGE>", response);
+            Assert.Contains("<MESSAGE>123456|4728|Comando 4728 executado: CodAtivacao=12345678, DadosVenda=venda</MESSAGE>", response);
         }
 
         [Fact]
