@@ -5,7 +5,7 @@ namespace Records
         /// <summary>
         /// The resource stream's bytes as they are; an empty array when there is no resource.
         /// </summary>
-        internal static byte[] ix(long length, System.IO.Stream stream)
+        internal static byte[] Read(long length, System.IO.Stream stream)
         {
             if (stream == null)
             {

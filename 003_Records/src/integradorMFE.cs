@@ -109,7 +109,7 @@ namespace Records
             string format = SecondaryResourceHolder.ReadString(954);
             // Both the array length and the slot index of each field come from stored integers. If
             // an index is not below the length, the assignment throws IndexOutOfRangeException.
-            object[] values = ArrayFactory.vd(PrimaryResourceHolder.ReadInt32(312));
+            object[] values = new object[PrimaryResourceHolder.ReadInt32(312)];
             // A null field becomes a null slot rather than throwing, so ToString works on partly
             // filled records.
             values[PrimaryResourceHolder.ReadInt32(316)] = (object)this.code != null ? this.code.ToString() : null;
@@ -118,7 +118,7 @@ namespace Records
             values[PrimaryResourceHolder.ReadInt32(328)] = (object)this.configurationData != null ? this.configurationData.ToString() : null;
             // The format string is read from the secondary resource, and the provider passed along
             // is null. How the output is laid out depends entirely on that stored format.
-            return MessageFormatter.um(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 
@@ -216,12 +216,12 @@ namespace Records
         {
             System.IFormatProvider provider = null;
             string format = SecondaryResourceHolder.ReadString(1110);
-            object[] values = ArrayFactory.vd(PrimaryResourceHolder.ReadInt32(356));
+            object[] values = new object[PrimaryResourceHolder.ReadInt32(356)];
             values[PrimaryResourceHolder.ReadInt32(360)] = (object)this.code != null ? this.code.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(364)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(368)] = (object)this.activationCode != null ? this.activationCode.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(372)] = (object)this.queriedSessionNumber != null ? this.queriedSessionNumber.ToString() : null;
-            return MessageFormatter.um(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 
@@ -290,10 +290,10 @@ namespace Records
         {
             System.IFormatProvider provider = null;
             string format = SecondaryResourceHolder.ReadString(1270);
-            object[] values = ArrayFactory.vd(PrimaryResourceHolder.ReadInt32(392));
+            object[] values = new object[PrimaryResourceHolder.ReadInt32(392)];
             values[PrimaryResourceHolder.ReadInt32(396)] = (object)this.code != null ? this.code.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(400)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
-            return MessageFormatter.um(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 
@@ -389,12 +389,12 @@ namespace Records
         {
             System.IFormatProvider provider = null;
             string format = SecondaryResourceHolder.ReadString(1337);
-            object[] values = ArrayFactory.vd(PrimaryResourceHolder.ReadInt32(428));
+            object[] values = new object[PrimaryResourceHolder.ReadInt32(428)];
             values[PrimaryResourceHolder.ReadInt32(432)] = (object)this.code != null ? this.code.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(436)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(440)] = (object)this.activationCode != null ? this.activationCode.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(444)] = (object)this.saleData != null ? this.saleData.ToString() : null;
-            return MessageFormatter.um(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 
@@ -521,14 +521,14 @@ namespace Records
             System.IFormatProvider provider = null;
             string format = SecondaryResourceHolder.ReadString(1479);
             // This record uses six slots, read from its own block of stored offsets (480 to 504).
-            object[] values = ArrayFactory.vd(PrimaryResourceHolder.ReadInt32(480));
+            object[] values = new object[PrimaryResourceHolder.ReadInt32(480)];
             values[PrimaryResourceHolder.ReadInt32(484)] = (object)this.code != null ? this.code.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(488)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(492)] = (object)this.activationCode != null ? this.activationCode.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(496)] = (object)this.option != null ? this.option.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(500)] = (object)this.newCode != null ? this.newCode.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(504)] = (object)this.newCodeConfirmation != null ? this.newCodeConfirmation.ToString() : null;
-            return MessageFormatter.um(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 
@@ -567,7 +567,7 @@ namespace Records
                 // The stream and the constant 97 are handed on together; the shape of
                 // ResourceBytes depends entirely on what this call returns. Offsets used elsewhere
                 // in this file assume that shape.
-                ResourceBytes = StreamBytesReader.ix(97L, manifestResourceStream);
+                ResourceBytes = StreamBytesReader.Read(97L, manifestResourceStream);
             }
         }
 
@@ -683,13 +683,13 @@ namespace Records
         {
             System.IFormatProvider provider = null;
             string format = SecondaryResourceHolder.ReadString(1687);
-            object[] values = ArrayFactory.vd(PrimaryResourceHolder.ReadInt32(536));
+            object[] values = new object[PrimaryResourceHolder.ReadInt32(536)];
             values[PrimaryResourceHolder.ReadInt32(540)] = (object)this.code != null ? this.code.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(544)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(548)] = (object)this.activationCode != null ? this.activationCode.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(552)] = (object)this.manufacturer != null ? this.manufacturer.ToString() : null;
             values[PrimaryResourceHolder.ReadInt32(556)] = (object)this.version != null ? this.version.ToString() : null;
-            return MessageFormatter.um(provider, format, values);
+            return string.Format(provider, format, values);
         }
     }
 
@@ -722,7 +722,7 @@ namespace Records
                 System.IO.Stream manifestResourceStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream(name);
                 // The same reader and constant are used here as in PrimaryResourceHolder. Only the
                 // resource name differs.
-                ResourceBytes = StreamBytesReader.ix(97L, manifestResourceStream);
+                ResourceBytes = StreamBytesReader.Read(97L, manifestResourceStream);
             }
         }
     }
@@ -736,10 +736,9 @@ namespace Records
         internal sealed class CertificateValidator
         {
             /// <summary>
-            /// The single instance is built by a factory, not a constructor call, so its setup
-            /// lives in ValidatorFactory.
+            /// The single instance that every service call checks certificates with.
             /// </summary>
-            public static readonly TlsSettings.CertificateValidator Instance = ValidatorFactory.wr();
+            public static readonly TlsSettings.CertificateValidator Instance = new TlsSettings.CertificateValidator();
 
             /// <summary>
             /// This public static field is not assigned in this file; it stays null until other

@@ -360,7 +360,7 @@ namespace App
 		/// </summary>
 		internal static byte[] tx(long length, Stream stream)
 		{
-			return Records.StreamBytesReader.ix(length, stream);
+			return Records.StreamBytesReader.Read(length, stream);
 		}
 	}
 
