@@ -96,8 +96,8 @@ namespace integradorcore.Tests
         {
             var component = new SatCommandComponent();
 
-            Assert.True(component.asr("Unable to connect"));
-            Assert.False(component.asr("1|2|3"));
+            Assert.True(component.IsBareMessage("Unable to connect"));
+            Assert.False(component.IsBareMessage("1|2|3"));
             Assert.Equal("4589", component.Process(XDocument.Parse(Request("26236", "4728", Parameter("NumeroSessao", "not a number")))));
         }
     }

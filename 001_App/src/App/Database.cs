@@ -3,11 +3,11 @@ namespace App
 	internal sealed partial class Database
 	{
 		/// <summary>
-		/// Per-query cleanup, the same as Integrador.Support.SqliteDatabase.boo.
+		/// Per-query cleanup, the same as Integrador.Support.SqliteDatabase.CollectGarbage.
 		/// </summary>
 		internal static void ue()
 		{
-			Integrador.Support.SqliteDatabase.boo();
+			Integrador.Support.SqliteDatabase.CollectGarbage();
 		}
 	}
 }

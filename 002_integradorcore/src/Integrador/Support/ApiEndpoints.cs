@@ -16,13 +16,5 @@ namespace Integrador.Support
         /// reassigned at runtime.
         /// </summary>
         internal static string DefaultServiceName = StringTable.im(6729);
-
-        /// <summary>
-        /// Default base address of RestGateway.GetRequest: the server address of the settings.
-        /// </summary>
-        internal static string acc()
-        {
-            return Settings.GetServerRestUrl();
-        }
     }
 }

@@ -34,6 +34,6 @@ namespace Integrador.Support
                 throw;
             }
         }
-        static readonly string configFilePath = Path.Combine(RestGateway2.cdz(null), StringTable.im(14854));
+        static readonly string configFilePath = Path.Combine(RestGateway2.GetIntegradorFilePath(null), StringTable.im(14854));
     }
 }

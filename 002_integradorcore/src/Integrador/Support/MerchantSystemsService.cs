@@ -55,8 +55,6 @@ namespace Integrador.Support
             }
         }
 
-        internal MerchantSystemRecord ayi(string origin) => ObterMerchantInfo(origin);
-
         internal void UpdateMerchantIntegradorKey(string key)
         {
             SqliteDatabase.SqlReader("UPDATE MerchantSystems SET MerchantIntegradorKey = @key, DateUpdate = @date",

@@ -10,9 +10,9 @@ namespace Integrador.Support
         /// <summary>
         /// Reports a module message through the logger under this program's identifier.
         /// </summary>
-        internal static void ats(string message, bool console)
+        internal static void Report(string message, bool console)
         {
-            Logger.bms(message, ProgramIdentifier, nameof(ats), console);
+            Logger.bms(message, ProgramIdentifier, nameof(Report), console);
         }
     }
 }

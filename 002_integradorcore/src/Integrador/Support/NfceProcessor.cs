@@ -1,7 +1,7 @@
 using integradorcore.InternalComponents.Common;
 using System;
 using System.Xml.Linq;
-using bk = integradorcore.Models.IntegradorNfecDataSend;
+using integradorcore.Models;
 
 namespace Integrador.Support
 {
@@ -21,7 +21,7 @@ namespace Integrador.Support
 		/// <summary>
 		/// Static, so one instance is shared by every processor and call.
 		/// </summary>
-		private static readonly IDocumentProcessor documentProcessor = new bl();
+		private static readonly IDocumentProcessor documentProcessor = new NfceRequestParser();
 
 		public override string Name
 		{
@@ -45,7 +45,7 @@ namespace Integrador.Support
 			try
 			{
 
-				bk requestJson = (bk)NfceProcessor.documentProcessor.ProcessDocument(xmlInput);
+				IntegradorNfecDataSend requestJson = (IntegradorNfecDataSend)NfceProcessor.documentProcessor.ProcessDocument(xmlInput);
 
 				// Drops one leading marker character when present. A null or empty method throws
 				// here and ends in the catch block.
@@ -53,21 +53,21 @@ namespace Integrador.Support
 
 				// Comparisons are exact and case-sensitive; only the first match runs.
 				if (method == StringTable.im(4939))
-					returnJson = RestGateway.abg(requestJson);
+					returnJson = RestGateway.AutorizacaoLote(requestJson);
 				else if (method == StringTable.im(5106))
-					returnJson = RestGateway.abh(requestJson);
+					returnJson = RestGateway.AutorizacaoLoteZip(requestJson);
 				else if (method == StringTable.im(5285))
-					returnJson = RestGateway.abi(requestJson);
+					returnJson = RestGateway.Inutilizacao(requestJson);
 				else if (method == StringTable.im(5462))
-					returnJson = RestGateway.abj(requestJson);
+					returnJson = RestGateway.RecepcaoEvento(requestJson);
 				else if (method == StringTable.im(5627))
-					returnJson = RestGateway.abk(requestJson);
+					returnJson = RestGateway.RetAutorizacaoLote(requestJson);
 				else if (method == StringTable.im(5786))
-					returnJson = RestGateway.abl(requestJson);
+					returnJson = RestGateway.Consulta(requestJson);
 				else if (method == StringTable.im(5971))
-					returnJson = RestGateway.abm(requestJson);
+					returnJson = RestGateway.StatusServico(requestJson);
 				else if (method == StringTable.im(6144))
-					returnJson = RestGateway.abn(requestJson);
+					returnJson = RestGateway.ConsultaCadastro(requestJson);
 				else
 					returnJson = string.Format(StringTable.im(6770), requestJson.NumeroSessao, requestJson.method);
 

@@ -2,7 +2,7 @@ using System;
 using System.Net;
 using IntegradorNFCE;
 using RestSharp;
-using bk = integradorcore.Models.IntegradorNfecDataSend;
+using integradorcore.Models;
 
 namespace Integrador.Support
 {
@@ -16,9 +16,9 @@ namespace Integrador.Support
         {
             try
             {
-                // A null uri falls back to ApiEndpoints.acc().
+                // A null uri falls back to the server address of the settings.
                 if (uri == null)
-                    uri = ApiEndpoints.acc();
+                    uri = Settings.GetServerRestUrl();
 
                 // This setting applies to the whole process, not only to this client.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
@@ -74,47 +74,47 @@ namespace Integrador.Support
         /// One NFC-e operation each, in the order NfceProcessor declares them: the production
         /// method, or its homologation twin when the request's Homologacao carries the H mark.
         /// </summary>
-        internal static string abg(bk r)
+        internal static string AutorizacaoLote(IntegradorNfecDataSend r)
         {
             return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeAutorizacaoLote12(r.NFCEXmlString, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters, r.NumeroSessao) : MetodosNFCEProducao.NfeAutorizacaoLote12(r.NFCEXmlString, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters, r.NumeroSessao);
         }
 
-        internal static string abh(bk r)
+        internal static string AutorizacaoLoteZip(IntegradorNfecDataSend r)
         {
             return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeAutorizacaoLoteZip12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters) : MetodosNFCEProducao.NfeAutorizacaoLoteZip12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters);
         }
 
-        internal static string abi(bk r)
+        internal static string Inutilizacao(IntegradorNfecDataSend r)
         {
             return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeInutilizacao2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters) : MetodosNFCEProducao.NfeInutilizacao2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters);
         }
 
-        internal static string abj(bk r)
+        internal static string RecepcaoEvento(IntegradorNfecDataSend r)
         {
             return IsHomologacao(r) ? MetodosNFCEHomologacao.HRecepcaoEvento(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters) : MetodosNFCEProducao.RecepcaoEvento(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.nNF, r.DataHoraCfeGerado, r.ValorNFCE, r.parameters);
         }
 
-        internal static string abk(bk r)
+        internal static string RetAutorizacaoLote(IntegradorNfecDataSend r)
         {
             return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeRetAutorizacaoLote12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters) : MetodosNFCEProducao.NfeRetAutorizacaoLote12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters);
         }
 
-        internal static string abl(bk r)
+        internal static string Consulta(IntegradorNfecDataSend r)
         {
             return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeConsulta2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters) : MetodosNFCEProducao.NfeConsulta2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters);
         }
 
-        internal static string abm(bk r)
+        internal static string StatusServico(IntegradorNfecDataSend r)
         {
             return IsHomologacao(r) ? MetodosNFCEHomologacao.HNfeStatusServico2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters) : MetodosNFCEProducao.NfeStatusServico2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters);
         }
 
-        internal static string abn(bk r)
+        internal static string ConsultaCadastro(IntegradorNfecDataSend r)
         {
             return IsHomologacao(r) ? MetodosNFCEHomologacao.HCadConsultaCadastro2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters) : MetodosNFCEProducao.CadConsultaCadastro2Soap12(r.NFCEXmlString, r.NumeroSessao, r.Identificador, r.versaoDados, r.cUF, r.parameters);
         }
 
-        private static bool IsHomologacao(bk r)
+        private static bool IsHomologacao(IntegradorNfecDataSend r)
         {
             return r.Homologacao == NfceProcessor.HMethod;
         }

@@ -25,7 +25,7 @@ namespace Integrador.Support
         /// <summary>
         /// Path of the named file in the data folder; the folder itself for null.
         /// </summary>
-        internal static string cdz(string name)
+        internal static string GetIntegradorFilePath(string name)
         {
             return name == null ? GetPublicIntegradorDir() : Path.Combine(GetPublicIntegradorDir(), name);
         }
@@ -71,7 +71,7 @@ namespace Integrador.Support
         /// Sends a call built by SatCommandComponent to the local MF-e service and returns the reply
         /// text. The service's certificate is checked by TlsSettings.CertificateValidator.
         /// </summary>
-        internal static string bkv(object call)
+        internal static string SendMfeCall(object call)
         {
             var client = new RestClient(Settings.LocalServerUrl)
             {

@@ -12,7 +12,7 @@ namespace Integrador.Support
 		/// The certificate this component keeps: the one in the user's store issued to the MF-e
 		/// service's address, or null when there is none.
 		/// </summary>
-		internal X509Certificate2 asr()
+		internal X509Certificate2 FindCertificate()
 		{
 			X509Store store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
 			store.Open(OpenFlags.ReadOnly);
@@ -28,9 +28,9 @@ namespace Integrador.Support
 
 		/// <summary>
 		/// The call to the MF-e service for one command: a POST of the request record as the JSON
-		/// payload, waiting at most timeout milliseconds. RestGateway2.bkv sends it.
+		/// payload, waiting at most timeout milliseconds. RestGateway2.SendMfeCall sends it.
 		/// </summary>
-		internal object asr(object request, int timeout)
+		internal object CreateServiceCall(object request, int timeout)
 		{
 			RestRequest call = new RestRequest((Method)System.Enum.Parse(typeof(Method), PostMethod));
 			call.Timeout = timeout;
@@ -42,7 +42,7 @@ namespace Integrador.Support
 		/// <summary>
 		/// Whether the text is a bare message rather than a reply of separated fields.
 		/// </summary>
-		internal bool asr(string message)
+		internal bool IsBareMessage(string message)
 		{
 			return !message.Contains(FieldSeparator);
 		}

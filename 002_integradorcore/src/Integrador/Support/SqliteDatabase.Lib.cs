@@ -26,7 +26,7 @@ namespace Integrador.Support
         /// Per-query cleanup: collects and finalizes what the query left behind before the next
         /// query.
         /// </summary>
-        internal static void boo()
+        internal static void CollectGarbage()
         {
             GC.Collect();
             GC.WaitForPendingFinalizers();

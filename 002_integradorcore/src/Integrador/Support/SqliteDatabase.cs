@@ -21,7 +21,7 @@ namespace Integrador.Support
         /// One connection is shared by every caller. It is opened on first use and reused after
         /// that.
         /// </summary>
-        static readonly SQLiteConnection Connection = new SQLiteConnection(string.Format("Data Source={0};Version=3;cache=shared;Pooling=False;Journal Mode=Off;Jounal Mode=File;UseUTF16Encoding=True;PRAGMA synchronous = OFF;", RestGateway2.cdz(StringTable.im(6729))));
+        static readonly SQLiteConnection Connection = new SQLiteConnection(string.Format("Data Source={0};Version=3;cache=shared;Pooling=False;Journal Mode=Off;Jounal Mode=File;UseUTF16Encoding=True;PRAGMA synchronous = OFF;", RestGateway2.GetIntegradorFilePath(StringTable.im(6729))));
 
         internal static SQLiteConnection Conn
         {
@@ -102,7 +102,7 @@ namespace Integrador.Support
                 }
                 finally
                 {
-                    boo();
+                    CollectGarbage();
                     AccessMutex.ReleaseMutex();
                 }
                 return items;

@@ -47,7 +47,7 @@ namespace integradorcore.Helpers
         /// </summary>
         public void RunWindows()
         {
-            MerchantJson merchant = new MerchantSystemsService(false).ayi(StringTable.im(48939)).MerchantJSON.FromJson<MerchantJson>();
+            MerchantJson merchant = new MerchantSystemsService(false).ObterMerchantInfo(StringTable.im(48939)).MerchantJSON.FromJson<MerchantJson>();
             watcherWindows = new FileSystemWatcher
             {
                 Path = merchant.inputFolder,
@@ -71,7 +71,7 @@ namespace integradorcore.Helpers
             Logger.bms(StringTable.im(75147) + e.FullPath, StringTable.im(75210), StringTable.im(75225), false);
             // The merchant settings are loaded again for every file, so the current output folder
             // is used each time.
-            MerchantJson r = new MerchantSystemsService(true).ayi(StringTable.im(48939)).MerchantJSON.FromJson<MerchantJson>();
+            MerchantJson r = new MerchantSystemsService(true).ObterMerchantInfo(StringTable.im(48939)).MerchantJSON.FromJson<MerchantJson>();
             new IntegradorProcess.IntegradorProcess().ProcessFile(e.FullPath, r.outputFolder);
         }
     }

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using bk = integradorcore.Models.IntegradorNfecDataSend;
+using integradorcore.Models;
 
 namespace Integrador.Support
 {
@@ -9,11 +9,11 @@ namespace Integrador.Support
     /// Reads an NFCE request in the same format as XmlResponseParser. DADOS is the note's XML and
     /// the Identificador element, when present, names the request.
     /// </summary>
-    internal class bl : IDocumentProcessor
+    internal class NfceRequestParser : IDocumentProcessor
     {
         public RequestBase ProcessDocument(XDocument document)
         {
-            bk request = new bk();
+            IntegradorNfecDataSend request = new IntegradorNfecDataSend();
             Dictionary<string, string> parameters = request.ReadParameters(document);
             request.method = document.Descendants(MessageTags.MethodTag).Elements(MessageTags.NameTag).Select(e => e.Value).FirstOrDefault();
             if (parameters.TryGetValue(MessageTags.DataTag, out string dados))
