@@ -317,12 +317,12 @@ namespace App
 
 		internal static void tq(string message)
 		{
-			Integrador.Support.Logger.bmt(message);
+			Integrador.Support.Logger.WriteLine(message);
 		}
 
 		internal static void to(string message, string origin, string method)
 		{
-			Integrador.Support.Logger.bms(message, origin, method, false);
+			Integrador.Support.Logger.LogText(message, origin, method, false);
 		}
 	}
 

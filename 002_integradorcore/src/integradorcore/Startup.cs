@@ -42,7 +42,7 @@ namespace integradorcore {
 					CallSiteCache.convertSite = System.Runtime.CompilerServices.CallSite<System.Func<System.Runtime.CompilerServices.CallSite, object, string>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.Convert(Microsoft.CSharp.RuntimeBinder.CSharpBinderFlags.ConvertExplicit, typeof(string), typeof(integradorcore.Startup)));
 				}
 				if (CallSiteCache.getMemberSite == null) {
-					CallSiteCache.getMemberSite = System.Runtime.CompilerServices.CallSite<System.Func<System.Runtime.CompilerServices.CallSite, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.GetMember(Microsoft.CSharp.RuntimeBinder.CSharpBinderFlags.None, StringTable.im(4238), typeof(integradorcore.Startup), new Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo[]{
+					CallSiteCache.getMemberSite = System.Runtime.CompilerServices.CallSite<System.Func<System.Runtime.CompilerServices.CallSite, object, object>>.Create(Microsoft.CSharp.RuntimeBinder.Binder.GetMember(Microsoft.CSharp.RuntimeBinder.CSharpBinderFlags.None, StringTable.Get(4238), typeof(integradorcore.Startup), new Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo[]{
 						Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfo.Create(Microsoft.CSharp.RuntimeBinder.CSharpArgumentInfoFlags.None, (string)null)}));
 				}
 				string methodName = CallSiteCache.convertSite.Target(CallSiteCache.convertSite, CallSiteCache.getMemberSite.Target(CallSiteCache.getMemberSite, context.input.value));
@@ -61,7 +61,7 @@ namespace integradorcore {
 					}
 				}
 				if (targetType == null) {
-					throw new System.Exception(string.Format(StringTable.im(4259), (object)methodName));
+					throw new System.Exception(string.Format(StringTable.Get(4259), (object)methodName));
 				}
 				context.method = targetType.GetMethod(methodName);
 				context.target = System.Activator.CreateInstance(targetType);

@@ -15,6 +15,6 @@ namespace Integrador.Support
         /// Not const: it is read from the string table when the type initializes and can be
         /// reassigned at runtime.
         /// </summary>
-        internal static string DefaultServiceName = StringTable.im(6729);
+        internal static string DefaultServiceName = StringTable.Get(6729);
     }
 }

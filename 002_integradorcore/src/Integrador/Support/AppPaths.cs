@@ -27,14 +27,14 @@ namespace Integrador.Support
         public AppPaths()
         {
             BaseDirectory = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-            Logger.bmt(StringTable.im(79289) + BaseDirectory);
+            Logger.WriteLine(StringTable.Get(79289) + BaseDirectory);
             DataFilePath = BaseDirectory + Integrador.Support.Settings.ConfigStringOne;
-            Logger.bmt(StringTable.im(79310) + DataFilePath);
+            Logger.WriteLine(StringTable.Get(79310) + DataFilePath);
             LogFilePath = BaseDirectory + Integrador.Support.Settings.ConfigStringThree;
-            Logger.bmt(StringTable.im(79333) + LogFilePath);
+            Logger.WriteLine(StringTable.Get(79333) + LogFilePath);
             StateFilePath = BaseDirectory + Integrador.Support.Settings.ConfigStringTwo;
-            Logger.bmt(StringTable.im(79372) + StateFilePath);
-            Logger.bmt(StringTable.im(79409));
+            Logger.WriteLine(StringTable.Get(79372) + StateFilePath);
+            Logger.WriteLine(StringTable.Get(79409));
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace Integrador.Support
                 }
                 catch (Exception ex)
                 {
-                    Logger.bmt(ex.Message);
+                    Logger.WriteLine(ex.Message);
                     ended = false;
                 }
             }

@@ -16,12 +16,12 @@ namespace Integrador.Support
             availabilityCache = new Dictionary<string, bool>();
             propertyMap = new Dictionary<string, string>();
             valueCache = new Dictionary<string, string>();
-            propertyMap.Add(StringTable.im(264534), StringTable.im(264549));
-            propertyMap.Add(StringTable.im(264610), StringTable.im(264639));
-            propertyMap.Add(StringTable.im(264714), StringTable.im(264745));
-            propertyMap.Add(StringTable.im(264822), StringTable.im(264841));
-            propertyMap.Add(StringTable.im(264906), StringTable.im(264941));
-            propertyMap.Add(StringTable.im(265022), StringTable.im(265059));
+            propertyMap.Add(StringTable.Get(264534), StringTable.Get(264549));
+            propertyMap.Add(StringTable.Get(264610), StringTable.Get(264639));
+            propertyMap.Add(StringTable.Get(264714), StringTable.Get(264745));
+            propertyMap.Add(StringTable.Get(264822), StringTable.Get(264841));
+            propertyMap.Add(StringTable.Get(264906), StringTable.Get(264941));
+            propertyMap.Add(StringTable.Get(265022), StringTable.Get(265059));
         }
 
         private static object lockObject;

@@ -12,7 +12,7 @@ namespace Integrador.Support {
 		internal static System.Resources.ResourceManager ResourceManager {
 			get {
 				if (object.ReferenceEquals(resourceManager, (object)null)) {
-					System.Resources.ResourceManager manager = new System.Resources.ResourceManager(StringTable.im(4350), typeof(ImageResources).Assembly);
+					System.Resources.ResourceManager manager = new System.Resources.ResourceManager(StringTable.Get(4350), typeof(ImageResources).Assembly);
 					resourceManager = manager;
 				}
 				return resourceManager;
@@ -31,7 +31,7 @@ namespace Integrador.Support {
 
 		internal static System.Drawing.Bitmap logo {
 			get {
-				object resource = ResourceManager.GetObject(StringTable.im(4359), resourceCulture);
+				object resource = ResourceManager.GetObject(StringTable.Get(4359), resourceCulture);
 				return (System.Drawing.Bitmap)resource;
 			}
 		}

@@ -17,7 +17,7 @@ namespace Integrador.Support
         /// Static fields are initialized before any instance, so configFilePath is already set
         /// although it is declared below.
         /// </summary>
-        private readonly String formattedConfigPath = String.Format(StringTable.im(25255), configFilePath);
+        private readonly String formattedConfigPath = String.Format(StringTable.Get(25255), configFilePath);
 
         internal LocalConfigLoader()
         {
@@ -29,11 +29,11 @@ namespace Integrador.Support
             catch (Exception e)
             {
 
-                ErrorLogger.akn(e.Message, StringTable.im(12814), StringTable.im(12814));
+                ErrorLogger.akn(e.Message, StringTable.Get(12814), StringTable.Get(12814));
                 // throw; keeps the stack trace, and no partly loaded instance is returned.
                 throw;
             }
         }
-        static readonly string configFilePath = Path.Combine(RestGateway2.GetIntegradorFilePath(null), StringTable.im(14854));
+        static readonly string configFilePath = Path.Combine(RestGateway2.GetIntegradorFilePath(null), StringTable.Get(14854));
     }
 }

@@ -14,13 +14,13 @@ namespace Integrador.Support
     {
         private static readonly object SyncRoot = new object();
 
-        internal static void bmt(string message)
+        internal static void WriteLine(string message)
         {
             Console.WriteLine(message);
             Write(message);
         }
 
-        internal static void bms(string message, string origin, string method, bool console)
+        internal static void LogText(string message, string origin, string method, bool console)
         {
             string line = string.Format("[{0}] [{1}] {2}", origin, method, message);
             if (console)
@@ -28,23 +28,19 @@ namespace Integrador.Support
             Write(line);
         }
 
-        internal static void WriteLine(string message) => bmt(message);
+        internal static void WriteFileLogs(string message, string origin, string method, bool console) => LogText(message, origin, method, console);
 
-        internal static void LogText(string message, string origin, string method, bool console) => bms(message, origin, method, console);
-
-        internal static void WriteFileLogs(string message, string origin, string method, bool console) => bms(message, origin, method, console);
-
-        internal static void SaveLogError(string message, string origin, string method, bool console) => bms(message, origin, method, console);
+        internal static void SaveLogError(string message, string origin, string method, bool console) => LogText(message, origin, method, console);
 
         /// <summary>
-        /// With a level this is bms; without one it is a plain line.
+        /// With a level this is LogText; without one it is a plain line.
         /// </summary>
         internal static void Log(string message, string origin = null, string level = null, bool console = false)
         {
             if (level == null)
-                bmt(message);
+                WriteLine(message);
             else
-                bms(message, origin, level, console);
+                LogText(message, origin, level, console);
         }
 
         private static void Write(string line)

@@ -50,7 +50,7 @@ namespace Integrador.Support
             }
             catch (Exception ex)
             {
-                Logger.bms(ex.Message, origin, nameof(ObterMerchantInfo), false);
+                Logger.LogText(ex.Message, origin, nameof(ObterMerchantInfo), false);
                 throw;
             }
         }
@@ -90,7 +90,7 @@ namespace Integrador.Support
             }
             catch (Exception ex)
             {
-                Logger.bms(ex.Message, nameof(MerchantSystemsService), nameof(SaveIntegradorSettings), false);
+                Logger.LogText(ex.Message, nameof(MerchantSystemsService), nameof(SaveIntegradorSettings), false);
                 return new Response { Success = false, Error = new Error { Message = ex.Message } };
             }
         }

@@ -12,7 +12,7 @@ namespace Integrador.Support
         /// </summary>
         internal static void Report(string message, bool console)
         {
-            Logger.bms(message, ProgramIdentifier, nameof(Report), console);
+            Logger.LogText(message, ProgramIdentifier, nameof(Report), console);
         }
     }
 }

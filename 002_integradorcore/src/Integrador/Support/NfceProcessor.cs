@@ -27,7 +27,7 @@ namespace Integrador.Support
 		{
 			get
 			{
-				return StringTable.im(6758);
+				return StringTable.Get(6758);
 			}
 		}
 
@@ -49,35 +49,35 @@ namespace Integrador.Support
 
 				// Drops one leading marker character when present. A null or empty method throws
 				// here and ends in the catch block.
-				method = requestJson.method.Substring(0, 1).Equals(StringTable.im(6767)) ? requestJson.method.Substring(1) : requestJson.method;
+				method = requestJson.method.Substring(0, 1).Equals(StringTable.Get(6767)) ? requestJson.method.Substring(1) : requestJson.method;
 
 				// Comparisons are exact and case-sensitive; only the first match runs.
-				if (method == StringTable.im(4939))
+				if (method == StringTable.Get(4939))
 					returnJson = RestGateway.AutorizacaoLote(requestJson);
-				else if (method == StringTable.im(5106))
+				else if (method == StringTable.Get(5106))
 					returnJson = RestGateway.AutorizacaoLoteZip(requestJson);
-				else if (method == StringTable.im(5285))
+				else if (method == StringTable.Get(5285))
 					returnJson = RestGateway.Inutilizacao(requestJson);
-				else if (method == StringTable.im(5462))
+				else if (method == StringTable.Get(5462))
 					returnJson = RestGateway.RecepcaoEvento(requestJson);
-				else if (method == StringTable.im(5627))
+				else if (method == StringTable.Get(5627))
 					returnJson = RestGateway.RetAutorizacaoLote(requestJson);
-				else if (method == StringTable.im(5786))
+				else if (method == StringTable.Get(5786))
 					returnJson = RestGateway.Consulta(requestJson);
-				else if (method == StringTable.im(5971))
+				else if (method == StringTable.Get(5971))
 					returnJson = RestGateway.StatusServico(requestJson);
-				else if (method == StringTable.im(6144))
+				else if (method == StringTable.Get(6144))
 					returnJson = RestGateway.ConsultaCadastro(requestJson);
 				else
-					returnJson = string.Format(StringTable.im(6770), requestJson.NumeroSessao, requestJson.method);
+					returnJson = string.Format(StringTable.Get(6770), requestJson.NumeroSessao, requestJson.method);
 
 			}
 			catch (Exception ex)
 			{
-				Logger.bms(ex.Message, StringTable.im(6918), method, false);
-				Logger.bmt(StringTable.im(6927) + method + StringTable.im(6942) + ex.Message);
+				Logger.LogText(ex.Message, StringTable.Get(6918), method, false);
+				Logger.WriteLine(StringTable.Get(6927) + method + StringTable.Get(6942) + ex.Message);
 
-				returnJson = string.Format(StringTable.im(6945), method, ex.Message);
+				returnJson = string.Format(StringTable.Get(6945), method, ex.Message);
 			}
 
 			return returnJson;

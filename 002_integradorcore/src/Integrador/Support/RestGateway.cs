@@ -23,7 +23,7 @@ namespace Integrador.Support
                 // This setting applies to the whole process, not only to this client.
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
 
-                var client = new RestClient(string.Format(StringTable.im(6226), uri, route));
+                var client = new RestClient(string.Format(StringTable.Get(6226), uri, route));
 
                 var request = new RestRequest(method)
                 {
@@ -35,8 +35,8 @@ namespace Integrador.Support
                 // Both timeouts are effectively unlimited, so a stalled call blocks the caller.
                 request.Timeout = request.ReadWriteTimeout = int.MaxValue;
 
-                request.AddHeader(StringTable.im(6239), StringTable.im(6264));
-                request.AddHeader(StringTable.im(6327), StringTable.im(6344));
+                request.AddHeader(StringTable.Get(6239), StringTable.Get(6264));
+                request.AddHeader(StringTable.Get(6327), StringTable.Get(6344));
 
                 if (body != null)
                 {
@@ -64,8 +64,8 @@ namespace Integrador.Support
             }
             catch (Exception ex)
             {
-                Logger.bms(ex.Message, StringTable.im(4922), StringTable.im(6487), false);
-                Logger.bmt(StringTable.im(6508) + ex.Message);
+                Logger.LogText(ex.Message, StringTable.Get(4922), StringTable.Get(6487), false);
+                Logger.WriteLine(StringTable.Get(6508) + ex.Message);
                 return null;
             }
         }

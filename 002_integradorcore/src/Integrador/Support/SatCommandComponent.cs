@@ -74,7 +74,7 @@ namespace Integrador.Support
 		{
 			get
 			{
-				return StringTable.im(26236);
+				return StringTable.Get(26236);
 			}
 		}
 
@@ -95,114 +95,114 @@ namespace Integrador.Support
 				code = request.Code;
 				// Each branch picks a request shape and a timeout in milliseconds for the matched
 				// code. For example, 300000 is five minutes.
-				if (code == StringTable.im(26243))
+				if (code == StringTable.Get(26243))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new AssociateSignatureRequest<string, int, string, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.CnpjValue, request.AssinaturaCnpjs), 900000));
 				}
-				else if (code == StringTable.im(26280))
+				else if (code == StringTable.Get(26280))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new NetworkConfigRequest<string, int, int, string, string, int>(code, request.NumeroSessao, request.SubComando, request.CodigoDeAtivacao, request.Cnpj, request.CUf), 300000));
 				}
-				else if (code == StringTable.im(26299))
+				else if (code == StringTable.Get(26299))
 				{
 					// At 1800000 ms (30 minutes), this is the longest wait of any command here.
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new ActivationRequest<string, int, string>(code, request.NumeroSessao, request.CodigoDeAtivacao), 1800000));
 				}
-				else if (code == StringTable.im(4728))
+				else if (code == StringTable.Get(4728))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new SaleRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosVenda), 15000));
 				}
-				else if (code == StringTable.im(4761))
+				else if (code == StringTable.Get(4761))
 				{
 					// The prefix is added only when the key does not already contain it anywhere,
 					// so it is never doubled. A null key throws and is reported by the catch.
-					text = RestGateway2.SendMfeCall(CreateServiceCall(new CancelSaleRequest<string, int, string, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.Chave.Contains(StringTable.im(4800)) ? request.Chave : (StringTable.im(4800) + request.Chave), request.DadosCancelamento), 15000));
+					text = RestGateway2.SendMfeCall(CreateServiceCall(new CancelSaleRequest<string, int, string, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.Chave.Contains(StringTable.Get(4800)) ? request.Chave : (StringTable.Get(4800) + request.Chave), request.DadosCancelamento), 15000));
 				}
-				else if (code == StringTable.im(26340))
+				else if (code == StringTable.Get(26340))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new CertificateRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.Certificado), 300000));
 				}
-				else if (code == StringTable.im(26399))
+				else if (code == StringTable.Get(26399))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new ConfigRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosConfiguracao), 20000));
 				}
-				else if (code == StringTable.im(26450))
+				else if (code == StringTable.Get(26450))
 				{
 					// Same shape and timeout as the previous branch. Only the forwarded code
 					// differs.
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new ConfigRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosConfiguracao), 20000));
 				}
-				else if (code == StringTable.im(26507))
+				else if (code == StringTable.Get(26507))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new StatusQuery<string, int, string, int>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.CNumeroDeSessao), 20000));
 				}
-				else if (code == StringTable.im(4842))
+				else if (code == StringTable.Get(4842))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new SessionRef<string, int>(code, request.NumeroSessao), 15000));
 				}
-				else if (code == StringTable.im(26550))
+				else if (code == StringTable.Get(26550))
 				{
 					// Forwards the code handled by an earlier branch instead of its own, so two
 					// input codes reach the same service command.
-					text = RestGateway2.SendMfeCall(CreateServiceCall(new SessionRef<string, int>(StringTable.im(4842), request.NumeroSessao), 15000));
+					text = RestGateway2.SendMfeCall(CreateServiceCall(new SessionRef<string, int>(StringTable.Get(4842), request.NumeroSessao), 15000));
 				}
-				else if (code == StringTable.im(26575))
+				else if (code == StringTable.Get(26575))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new ActivationRequest<string, int, string>(code, request.NumeroSessao, request.CodigoDeAtivacao), 20000));
 				}
-				else if (code == StringTable.im(26628))
+				else if (code == StringTable.Get(26628))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new ActivationRequest<string, int, string>(code, request.NumeroSessao, request.CodigoDeAtivacao), 20000));
 				}
-				else if (code == StringTable.im(26687))
+				else if (code == StringTable.Get(26687))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new DeviceAssociation<string, int, string, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.Fabricante, request.VersaoAC), 15000));
 				}
-				else if (code == StringTable.im(26716))
+				else if (code == StringTable.Get(26716))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new ChangeCodeRequest<string, int, string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.Opcao, request.NovoCodigo, request.ConfNovoCodigo), 20000));
 				}
-				else if (code == StringTable.im(26761))
+				else if (code == StringTable.Get(26761))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new SaleRequest<string, int, string, string>(code, request.NumeroSessao, request.CodigoDeAtivacao, request.DadosVenda), 300000));
 				}
-				else if (code == StringTable.im(26786))
+				else if (code == StringTable.Get(26786))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new ActivationRequest<string, int, string>(code, request.NumeroSessao, request.CodigoDeAtivacao), 20000));
 				}
-				else if (code == StringTable.im(26809))
+				else if (code == StringTable.Get(26809))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new ActivationRequest<string, int, string>(code, request.NumeroSessao, request.CodigoDeAtivacao), 300000));
 				}
-				else if (code == StringTable.im(26832))
+				else if (code == StringTable.Get(26832))
 				{
 					text = RestGateway2.SendMfeCall(CreateServiceCall(new ActivationRequest<string, int, string>(code, request.NumeroSessao, request.CodigoDeAtivacao), 300000));
 				}
-				else if (code == StringTable.im(26861))
+				else if (code == StringTable.Get(26861))
 				{
 					// Also forwards another branch's code, under the same five-minute timeout.
-					text = RestGateway2.SendMfeCall(CreateServiceCall(new ActivationRequest<string, int, string>(StringTable.im(26809), request.NumeroSessao, request.CodigoDeAtivacao), 300000));
+					text = RestGateway2.SendMfeCall(CreateServiceCall(new ActivationRequest<string, int, string>(StringTable.Get(26809), request.NumeroSessao, request.CodigoDeAtivacao), 300000));
 				}
-				else if (code == StringTable.im(26884))
+				else if (code == StringTable.Get(26884))
 				{
-					text = RestGateway2.SendMfeCall(CreateServiceCall(new ActivationRequest<string, int, string>(StringTable.im(26832), request.NumeroSessao, request.CodigoDeAtivacao), 300000));
+					text = RestGateway2.SendMfeCall(CreateServiceCall(new ActivationRequest<string, int, string>(StringTable.Get(26832), request.NumeroSessao, request.CodigoDeAtivacao), 300000));
 				}
 				else
 				{
 					// An unrecognised code is not forwarded. A formatted reply with the session
 					// number and code is returned, and nothing is thrown.
-					text = string.Format(StringTable.im(6770), request.NumeroSessao, request.Code);
+					text = string.Format(StringTable.Get(6770), request.NumeroSessao, request.Code);
 				}
 			}
 			catch (System.Exception ex)
 			{
 				// Parsing, casting and gateway failures all land here. Each one is reported and
 				// logged, then returned as text, so the caller always receives a string.
-				ModuleIdentifiers.Report(string.Format(StringTable.im(26913), code) + ex.Message, true);
-				Logger.bmt(string.Format(StringTable.im(26913), code) + ex.Message);
+				ModuleIdentifiers.Report(string.Format(StringTable.Get(26913), code) + ex.Message, true);
+				Logger.WriteLine(string.Format(StringTable.Get(26913), code) + ex.Message);
 				// The message is wrapped in the formatted reply only when IsBareMessage(ex.Message) returns
 				// true. Otherwise it is returned bare.
-				text = (IsBareMessage(ex.Message) ? string.Format(StringTable.im(4589), ex.Message, StringTable.im(4368)) : ex.Message);
+				text = (IsBareMessage(ex.Message) ? string.Format(StringTable.Get(4589), ex.Message, StringTable.Get(4368)) : ex.Message);
 			}
 			return text;
 		}

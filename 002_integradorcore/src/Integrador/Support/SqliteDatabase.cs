@@ -21,7 +21,7 @@ namespace Integrador.Support
         /// One connection is shared by every caller. It is opened on first use and reused after
         /// that.
         /// </summary>
-        static readonly SQLiteConnection Connection = new SQLiteConnection(string.Format("Data Source={0};Version=3;cache=shared;Pooling=False;Journal Mode=Off;Jounal Mode=File;UseUTF16Encoding=True;PRAGMA synchronous = OFF;", RestGateway2.GetIntegradorFilePath(StringTable.im(6729))));
+        static readonly SQLiteConnection Connection = new SQLiteConnection(string.Format("Data Source={0};Version=3;cache=shared;Pooling=False;Journal Mode=Off;Jounal Mode=File;UseUTF16Encoding=True;PRAGMA synchronous = OFF;", RestGateway2.GetIntegradorFilePath(StringTable.Get(6729))));
 
         internal static SQLiteConnection Conn
         {
@@ -87,9 +87,9 @@ namespace Integrador.Support
                 }
                 catch (SQLiteException exceptionSql)
                 {
-                    Logger.bmt(exceptionSql.Message);
-                    Logger.bmt(exceptionSql.InnerException?.Message);
-                    Logger.bms(exceptionSql.ToJson(), "SQL", "SqlReader", false);
+                    Logger.WriteLine(exceptionSql.Message);
+                    Logger.WriteLine(exceptionSql.InnerException?.Message);
+                    Logger.LogText(exceptionSql.ToJson(), "SQL", "SqlReader", false);
                     // Logged, then wrapped and rethrown. The finally block still runs first.
                     throw new Exception("Exception in SQLite: ", exceptionSql);
                 }
@@ -97,7 +97,7 @@ namespace Integrador.Support
                 {
                     // Any other exception is logged and rethrown, so the caller never takes the
                     // rows read so far for the whole result.
-                    Logger.bms("ClosedConnection.", "SQL", "SqlReader", false);
+                    Logger.LogText("ClosedConnection.", "SQL", "SqlReader", false);
                     throw;
                 }
                 finally
@@ -120,13 +120,13 @@ namespace Integrador.Support
             }
             catch (Exception exception)
             {
-                Logger.bms(exception.ToJson(), "SQL", "OpenConnection", false);
+                Logger.LogText(exception.ToJson(), "SQL", "OpenConnection", false);
                 // Rethrown so that Retry tries again, and SqlReader fails after the last attempt.
                 throw;
             }
             catch
             {
-                Logger.bms("ClosedConnection.", "SQL", "OpenConnection", false);
+                Logger.LogText("ClosedConnection.", "SQL", "OpenConnection", false);
             }
         }
 
@@ -141,7 +141,7 @@ namespace Integrador.Support
             if (delay == null)
                 delay = TimeSpan.FromMilliseconds(300);
             if (retriesLeft <= 0)
-                throw new ArgumentOutOfRangeException(StringTable.im(74988));
+                throw new ArgumentOutOfRangeException(StringTable.Get(74988));
 
             while (true)
             {

@@ -12,10 +12,5 @@ namespace Integrador.Support
         {
             return index.ToString(CultureInfo.InvariantCulture);
         }
-
-        internal static string im(int index)
-        {
-            return Get(index);
-        }
     }
 }

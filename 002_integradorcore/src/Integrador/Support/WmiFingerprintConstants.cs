@@ -68,7 +68,7 @@ namespace Integrador.Support
             }
             catch (Exception ex)
             {
-                Logger.bms(ex.Message, FingerprintErrorMessage, nameof(GetApplicationAccessKey), false);
+                Logger.LogText(ex.Message, FingerprintErrorMessage, nameof(GetApplicationAccessKey), false);
                 throw new Exception(FingerprintErrorMessage, ex);
             }
         }

@@ -158,7 +158,7 @@ namespace integradorcore.Helpers
             }
             catch (Exception ex)
             {
-                Logger.bms(ex.Message, ORIGEM, task, false);
+                Logger.LogText(ex.Message, ORIGEM, task, false);
             }
         }
 

@@ -26,7 +26,7 @@ namespace integradorcore.Helpers
 
         public void Run()
         {
-            Logger.bmt("Pasta Watcher: " + BootStrap.FiscalCallHandler.Settings.inputFolder);
+            Logger.WriteLine("Pasta Watcher: " + BootStrap.FiscalCallHandler.Settings.inputFolder);
             // Watches the configured input folder for XML files. Created and Renamed both trigger
             // processing, so renaming a file to .xml inside the folder also processes it.
             watcher = new FileSystemWatcher
@@ -47,7 +47,7 @@ namespace integradorcore.Helpers
         /// </summary>
         public void RunWindows()
         {
-            MerchantJson merchant = new MerchantSystemsService(false).ObterMerchantInfo(StringTable.im(48939)).MerchantJSON.FromJson<MerchantJson>();
+            MerchantJson merchant = new MerchantSystemsService(false).ObterMerchantInfo(StringTable.Get(48939)).MerchantJSON.FromJson<MerchantJson>();
             watcherWindows = new FileSystemWatcher
             {
                 Path = merchant.inputFolder,
@@ -60,18 +60,18 @@ namespace integradorcore.Helpers
 
         private static void OnChanged(object source, FileSystemEventArgs e)
         {
-            Logger.bmt("OnChangedServer: " + e.FullPath);
-            Logger.bmt("Pasta Output: " + BootStrap.FiscalCallHandler.Settings.outputFolder);
+            Logger.WriteLine("OnChangedServer: " + e.FullPath);
+            Logger.WriteLine("Pasta Output: " + BootStrap.FiscalCallHandler.Settings.outputFolder);
             // The output folder is read at event time, not when watching started.
             string ret = new IntegradorProcess.IntegradorProcess().ProcessFile(e.FullPath, BootStrap.FiscalCallHandler.Settings.outputFolder);
         }
 
         private static void OnChangedWindows(object source, FileSystemEventArgs e)
         {
-            Logger.bms(StringTable.im(75147) + e.FullPath, StringTable.im(75210), StringTable.im(75225), false);
+            Logger.LogText(StringTable.Get(75147) + e.FullPath, StringTable.Get(75210), StringTable.Get(75225), false);
             // The merchant settings are loaded again for every file, so the current output folder
             // is used each time.
-            MerchantJson r = new MerchantSystemsService(true).ObterMerchantInfo(StringTable.im(48939)).MerchantJSON.FromJson<MerchantJson>();
+            MerchantJson r = new MerchantSystemsService(true).ObterMerchantInfo(StringTable.Get(48939)).MerchantJSON.FromJson<MerchantJson>();
             new IntegradorProcess.IntegradorProcess().ProcessFile(e.FullPath, r.outputFolder);
         }
     }

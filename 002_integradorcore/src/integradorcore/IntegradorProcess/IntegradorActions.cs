@@ -25,7 +25,7 @@ namespace integradorcore.IntegradorProcess
             }
             catch (Exception ex)
             {
-                Logger.bms(ex.Message, nameof(IntegradorActions), nameof(SetLog), false);
+                Logger.LogText(ex.Message, nameof(IntegradorActions), nameof(SetLog), false);
                 return false;
             }
         }
