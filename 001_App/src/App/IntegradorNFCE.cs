@@ -60,7 +60,7 @@ namespace App
 				if (ApiClient.CallSites.TruthSite == null)
 				{
 					CSharpArgumentInfo[] truthArguments = new CSharpArgumentInfo[EmbeddedResources.sd(628)];
-					truthArguments[EmbeddedResources.sd(632)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(636), StringHolder.Text);
+					truthArguments[EmbeddedResources.sd(632)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(636), null);
 					ApiClient.CallSites.TruthSite = CallSite<Func<CallSite, object, bool>>.Create(Binder.UnaryOperation((CSharpBinderFlags)EmbeddedResources.sd(620), (ExpressionType)EmbeddedResources.sd(624), typeof(ApiClient), truthArguments));
 				}
 				Func<CallSite, object, bool> target = ApiClient.CallSites.TruthSite.Target;
@@ -68,13 +68,13 @@ namespace App
 				if (ApiClient.CallSites.BinarySite == null)
 				{
 					CSharpArgumentInfo[] binaryArguments = new CSharpArgumentInfo[EmbeddedResources.sd(648)];
-					binaryArguments[EmbeddedResources.sd(652)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(656), StringHolder.Text);
-					binaryArguments[EmbeddedResources.sd(660)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(664), StringHolder.Text);
+					binaryArguments[EmbeddedResources.sd(652)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(656), null);
+					binaryArguments[EmbeddedResources.sd(660)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(664), null);
 					ApiClient.CallSites.BinarySite = CallSite<Func<CallSite, object, object, object>>.Create(Binder.BinaryOperation((CSharpBinderFlags)EmbeddedResources.sd(640), (ExpressionType)EmbeddedResources.sd(644), typeof(ApiClient), binaryArguments));
 				}
 				// The body is treated dynamically: a binary operation between body and
-				// ObjectHolder.Value decides whether any body or parameters are attached at all.
-				if (target(truthSite, ApiClient.CallSites.BinarySite.Target(ApiClient.CallSites.BinarySite, body, ObjectHolder.Value)))
+				// null decides whether any body or parameters are attached at all.
+				if (target(truthSite, ApiClient.CallSites.BinarySite.Target(ApiClient.CallSites.BinarySite, body, null)))
 				{
 					// Non-GET requests hand the whole body to one request member. GET requests
 					// instead enumerate the body and add each item as a separate key/value
@@ -84,8 +84,8 @@ namespace App
 						if (ApiClient.CallSites.SetBodySite == null)
 						{
 							CSharpArgumentInfo[] bodyArguments = new CSharpArgumentInfo[EmbeddedResources.sd(672)];
-							bodyArguments[EmbeddedResources.sd(676)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(680), StringHolder.Text);
-							bodyArguments[EmbeddedResources.sd(684)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(688), StringHolder.Text);
+							bodyArguments[EmbeddedResources.sd(676)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(680), null);
+							bodyArguments[EmbeddedResources.sd(684)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(688), null);
 							ApiClient.CallSites.SetBodySite = CallSite<Action<CallSite, RestRequest, object>>.Create(Binder.InvokeMember((CSharpBinderFlags)EmbeddedResources.sd(668), StringTable.so(7443), null, typeof(ApiClient), bodyArguments));
 						}
 						ApiClient.CallSites.SetBodySite.Target(ApiClient.CallSites.SetBodySite, restRequest, body);
@@ -104,9 +104,9 @@ namespace App
 							if (ApiClient.CallSites.AddParameterSite == null)
 							{
 								CSharpArgumentInfo[] parameterArguments = new CSharpArgumentInfo[EmbeddedResources.sd(700)];
-								parameterArguments[EmbeddedResources.sd(704)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(708), StringHolder.Text);
-								parameterArguments[EmbeddedResources.sd(712)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(716), StringHolder.Text);
-								parameterArguments[EmbeddedResources.sd(720)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(724), StringHolder.Text);
+								parameterArguments[EmbeddedResources.sd(704)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(708), null);
+								parameterArguments[EmbeddedResources.sd(712)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(716), null);
+								parameterArguments[EmbeddedResources.sd(720)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(724), null);
 								ApiClient.CallSites.AddParameterSite = CallSite<Action<CallSite, RestRequest, object, object>>.Create(Binder.InvokeMember((CSharpBinderFlags)EmbeddedResources.sd(696), StringTable.so(7458), null, typeof(ApiClient), parameterArguments));
 							}
 							Action<CallSite, RestRequest, object, object> addParameter = ApiClient.CallSites.AddParameterSite.Target;
@@ -115,14 +115,14 @@ namespace App
 							if (ApiClient.CallSites.ReadKeySite == null)
 							{
 								CSharpArgumentInfo[] keyArguments = new CSharpArgumentInfo[EmbeddedResources.sd(732)];
-								keyArguments[EmbeddedResources.sd(736)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(740), StringHolder.Text);
+								keyArguments[EmbeddedResources.sd(736)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(740), null);
 								ApiClient.CallSites.ReadKeySite = CallSite<Func<CallSite, object, object>>.Create(Binder.GetMember((CSharpBinderFlags)EmbeddedResources.sd(728), StringTable.so(7483), typeof(ApiClient), keyArguments));
 							}
 							object key = ApiClient.CallSites.ReadKeySite.Target(ApiClient.CallSites.ReadKeySite, item);
 							if (ApiClient.CallSites.ReadValueSite == null)
 							{
 								CSharpArgumentInfo[] valueArguments = new CSharpArgumentInfo[EmbeddedResources.sd(748)];
-								valueArguments[EmbeddedResources.sd(752)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(756), StringHolder.Text);
+								valueArguments[EmbeddedResources.sd(752)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(756), null);
 								ApiClient.CallSites.ReadValueSite = CallSite<Func<CallSite, object, object>>.Create(Binder.GetMember((CSharpBinderFlags)EmbeddedResources.sd(744), StringTable.so(7502), typeof(ApiClient), valueArguments));
 							}
 							addParameter(addParameterSite, request, key, ApiClient.CallSites.ReadValueSite.Target(ApiClient.CallSites.ReadValueSite, item));
@@ -132,7 +132,7 @@ namespace App
 				// The request is sent only while no response is held. The counter is compared
 				// before it is advanced, which caps how many times Execute runs.
 				int attempts = EmbeddedResources.sd(760);
-				IRestResponse response = RestResponseHolder.Response;
+				IRestResponse response = null;
 				while (response == null)
 				{
 					int current = attempts;
@@ -330,8 +330,8 @@ namespace App
 	{
 		static StreamBuffer()
 		{
-			StreamBuffer.InputStream = MemoryStreamHolder.Buffer;
-			StreamBuffer.OutputStream = MemoryStreamHolder.Buffer;
+			StreamBuffer.InputStream = null;
+			StreamBuffer.OutputStream = null;
 			StreamBuffer.UpperBound = int.MaxValue;
 			StreamBuffer.LowerBound = int.MinValue;
 			StreamBuffer.InputStream = new MemoryStream(0);
@@ -425,17 +425,17 @@ namespace App
 							while (index < columns.Count)
 							{
 								string name = columns[index];
-								if (DbNullChecker.agn(ReaderValueFetcher.ail(sqLiteDataReader, sqLiteDataReader.GetOrdinal(name)), StringTable.so(8817)))
+								if (sqLiteDataReader.GetDataTypeName(sqLiteDataReader.GetOrdinal(name)) != StringTable.so(8817))
 								{
-									dictionary[name.ToUpper()] = NullableValueConverter.adw(sqLiteDataReader[name]);
+									dictionary[name.ToUpper()] = sqLiteDataReader[name].ToString();
 								}
-								else if (sqLiteDataReader[name] != null && !NullValueTester.ayn(sqLiteDataReader[name]))
+								else if (sqLiteDataReader[name] != null && !Convert.IsDBNull(sqLiteDataReader[name]))
 								{
-									dictionary[name.ToUpper()] = ValueToStringConverter.awa(sqLiteDataReader[name]);
+									dictionary[name.ToUpper()] = (byte[])sqLiteDataReader[name];
 								}
 								else
 								{
-									dictionary[name.ToUpper()] = ObjectHolder.Value;
+									dictionary[name.ToUpper()] = null;
 								}
 								index += EmbeddedResources.sd(1100);
 							}
@@ -450,7 +450,7 @@ namespace App
 					string text2;
 					if (inner == null)
 					{
-						text2 = StringHolder.Text;
+						text2 = null;
 					}
 					else
 					{
@@ -467,7 +467,7 @@ namespace App
 				}
 				finally
 				{
-					Database.ue();
+					Integrador.Support.SqliteDatabase.CollectGarbage();
 					Database.DbMutex.ReleaseMutex();
 				}
 				result = list;
@@ -489,7 +489,7 @@ namespace App
 		{
 			try
 			{
-				ConnectionOpener.agp(Database.Conn, EmbeddedResources.sd(1124));
+				Database.Conn.BusyTimeout = EmbeddedResources.sd(1124);
 				if ((int)Database.Conn.State == EmbeddedResources.sd(1128))
 				{
 					return;
@@ -512,7 +512,7 @@ namespace App
 		{
 			if (!timeout.HasValue)
 			{
-				timeout = new TimeSpan?(TimeSpanFactory.atx(EmbeddedResources.azf(1156)));
+				timeout = new TimeSpan?(TimeSpan.FromMilliseconds(EmbeddedResources.azf(1156)));
 			}
 			if (retryCount <= EmbeddedResources.sd(1164))
 			{
@@ -549,7 +549,7 @@ namespace App
 		/// Static initializers run in textual order, so ConnectionString is set before Connection
 		/// is built from it. Reordering these fields would pass null to the connection.
 		/// </summary>
-		public static readonly string ConnectionString = StringDecoder.ux(StringTable.so(8244));
+		public static readonly string ConnectionString = Integrador.Support.RestGateway2.GetIntegradorFilePath(StringTable.so(8244));
 
 		/// <summary>
 		/// One connection is shared by every caller; SqlReader's locks serialise its use.

@@ -1,4 +1,5 @@
 using App;
+using System.Web.Script.Serialization;
 
 namespace IntegradorNFCE
 {
@@ -14,11 +15,11 @@ namespace IntegradorNFCE
 
 		/// <summary>
 		/// The anonymous object's member names, including verison, are passed exactly as written,
-		/// so renaming one changes what co.acp receives.
+		/// so renaming one changes the JSON VersionDLL returns.
 		/// </summary>
 		public static string VersionDLL()
 		{
-			return co.acp(ev.agv(), new
+			return new JavaScriptSerializer().Serialize(new
 			{
 				componente = StringTable.so(141),
 				verison = StringTable.so(170),

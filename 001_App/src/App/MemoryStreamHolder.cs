@@ -1,9 +1,0 @@
-using System.IO;
-
-namespace App
-{
-	internal static class MemoryStreamHolder
-	{
-		internal static MemoryStream Buffer = null;
-	}
-}

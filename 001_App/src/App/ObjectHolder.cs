@@ -1,7 +1,0 @@
-namespace App
-{
-	internal static class ObjectHolder
-	{
-		internal static object Value = null;
-	}
-}

@@ -1,7 +1,0 @@
-namespace App
-{
-	internal static class StringHolder
-	{
-		internal static string Text = null;
-	}
-}
