@@ -37,7 +37,7 @@ namespace App
 			{
 				if (LocalizedResources.resourceMan == null)
 				{
-					LocalizedResources.resourceMan = new ResourceManager(StringTable.so(6198), typeof(LocalizedResources).Assembly);
+					LocalizedResources.resourceMan = new ResourceManager(StringTable.Get(6198), typeof(LocalizedResources).Assembly);
 				}
 				return LocalizedResources.resourceMan;
 			}
@@ -60,7 +60,7 @@ namespace App
 		{
 			get
 			{
-				return (Bitmap)LocalizedResources.ResourceManager.GetObject(StringTable.so(6209), LocalizedResources.resourceCulture);
+				return (Bitmap)LocalizedResources.ResourceManager.GetObject(StringTable.Get(6209), LocalizedResources.resourceCulture);
 			}
 		}
 	}

@@ -28,7 +28,7 @@ namespace App
 		}
 
 		/// <summary>
-		/// A null uri falls back to AppSettings.td(). The final address is a fixed prefix, then
+		/// A null uri falls back to Settings.GetServerRestUrl(). The final address is a fixed prefix, then
 		/// uri, then route, joined with no separator added.
 		/// </summary>
 		internal static IRestResponse GetRequest(string route, object body, Method method = Method.POST, string uri = null)
@@ -36,41 +36,41 @@ namespace App
 			IRestResponse result;
 			try
 			{
-				uri = uri ?? AppSettings.td();
+				uri = uri ?? Integrador.Support.Settings.GetServerRestUrl();
 				// ServicePointManager.SecurityProtocol is process-wide, so this assignment also
 				// affects every other HTTP connection in the AppDomain.
-				ServicePointManager.SecurityProtocol = (SecurityProtocolType)EmbeddedResources.sd(608);
+				ServicePointManager.SecurityProtocol = (SecurityProtocolType)EmbeddedResources.ReadInt32(608);
 				RestClient restClient = new RestClient(string.Concat(new string[]
 				{
-					StringTable.so(7252),
+					StringTable.Get(7252),
 					uri,
 					route
 				}));
 				RestRequest restRequest = new RestRequest(method);
-				restRequest.RequestFormat = (DataFormat)EmbeddedResources.sd(612);
+				restRequest.RequestFormat = (DataFormat)EmbeddedResources.ReadInt32(612);
 				int timeout;
 				// The same value is used for both the connect timeout and the read/write timeout.
-				restRequest.Timeout = timeout = EmbeddedResources.sd(616);
+				restRequest.Timeout = timeout = EmbeddedResources.ReadInt32(616);
 				restRequest.ReadWriteTimeout = timeout;
-				restRequest.AddHeader(StringTable.so(7265), StringTable.so(7290));
-				restRequest.AddHeader(StringTable.so(7353), StringTable.so(7370));
+				restRequest.AddHeader(StringTable.Get(7265), StringTable.Get(7290));
+				restRequest.AddHeader(StringTable.Get(7353), StringTable.Get(7370));
 				// Each dynamic call site is created on first use and cached in a static field of
 				// CallSites, so later calls reuse the bound site. The fields are not locked, so
 				// two threads may both create a site; the last assignment wins.
 				if (ApiClient.CallSites.TruthSite == null)
 				{
-					CSharpArgumentInfo[] truthArguments = new CSharpArgumentInfo[EmbeddedResources.sd(628)];
-					truthArguments[EmbeddedResources.sd(632)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(636), null);
-					ApiClient.CallSites.TruthSite = CallSite<Func<CallSite, object, bool>>.Create(Binder.UnaryOperation((CSharpBinderFlags)EmbeddedResources.sd(620), (ExpressionType)EmbeddedResources.sd(624), typeof(ApiClient), truthArguments));
+					CSharpArgumentInfo[] truthArguments = new CSharpArgumentInfo[EmbeddedResources.ReadInt32(628)];
+					truthArguments[EmbeddedResources.ReadInt32(632)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.ReadInt32(636), null);
+					ApiClient.CallSites.TruthSite = CallSite<Func<CallSite, object, bool>>.Create(Binder.UnaryOperation((CSharpBinderFlags)EmbeddedResources.ReadInt32(620), (ExpressionType)EmbeddedResources.ReadInt32(624), typeof(ApiClient), truthArguments));
 				}
 				Func<CallSite, object, bool> target = ApiClient.CallSites.TruthSite.Target;
 				CallSite<Func<CallSite, object, bool>> truthSite = ApiClient.CallSites.TruthSite;
 				if (ApiClient.CallSites.BinarySite == null)
 				{
-					CSharpArgumentInfo[] binaryArguments = new CSharpArgumentInfo[EmbeddedResources.sd(648)];
-					binaryArguments[EmbeddedResources.sd(652)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(656), null);
-					binaryArguments[EmbeddedResources.sd(660)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(664), null);
-					ApiClient.CallSites.BinarySite = CallSite<Func<CallSite, object, object, object>>.Create(Binder.BinaryOperation((CSharpBinderFlags)EmbeddedResources.sd(640), (ExpressionType)EmbeddedResources.sd(644), typeof(ApiClient), binaryArguments));
+					CSharpArgumentInfo[] binaryArguments = new CSharpArgumentInfo[EmbeddedResources.ReadInt32(648)];
+					binaryArguments[EmbeddedResources.ReadInt32(652)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.ReadInt32(656), null);
+					binaryArguments[EmbeddedResources.ReadInt32(660)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.ReadInt32(664), null);
+					ApiClient.CallSites.BinarySite = CallSite<Func<CallSite, object, object, object>>.Create(Binder.BinaryOperation((CSharpBinderFlags)EmbeddedResources.ReadInt32(640), (ExpressionType)EmbeddedResources.ReadInt32(644), typeof(ApiClient), binaryArguments));
 				}
 				// The body is treated dynamically: a binary operation between body and
 				// null decides whether any body or parameters are attached at all.
@@ -83,10 +83,10 @@ namespace App
 					{
 						if (ApiClient.CallSites.SetBodySite == null)
 						{
-							CSharpArgumentInfo[] bodyArguments = new CSharpArgumentInfo[EmbeddedResources.sd(672)];
-							bodyArguments[EmbeddedResources.sd(676)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(680), null);
-							bodyArguments[EmbeddedResources.sd(684)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(688), null);
-							ApiClient.CallSites.SetBodySite = CallSite<Action<CallSite, RestRequest, object>>.Create(Binder.InvokeMember((CSharpBinderFlags)EmbeddedResources.sd(668), StringTable.so(7443), null, typeof(ApiClient), bodyArguments));
+							CSharpArgumentInfo[] bodyArguments = new CSharpArgumentInfo[EmbeddedResources.ReadInt32(672)];
+							bodyArguments[EmbeddedResources.ReadInt32(676)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.ReadInt32(680), null);
+							bodyArguments[EmbeddedResources.ReadInt32(684)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.ReadInt32(688), null);
+							ApiClient.CallSites.SetBodySite = CallSite<Action<CallSite, RestRequest, object>>.Create(Binder.InvokeMember((CSharpBinderFlags)EmbeddedResources.ReadInt32(668), StringTable.Get(7443), null, typeof(ApiClient), bodyArguments));
 						}
 						ApiClient.CallSites.SetBodySite.Target(ApiClient.CallSites.SetBodySite, restRequest, body);
 					}
@@ -94,7 +94,7 @@ namespace App
 					{
 						if (ApiClient.CallSites.EnumerateSite == null)
 						{
-							ApiClient.CallSites.EnumerateSite = CallSite<Func<CallSite, object, IEnumerable>>.Create(Binder.Convert((CSharpBinderFlags)EmbeddedResources.sd(692), typeof(IEnumerable), typeof(ApiClient)));
+							ApiClient.CallSites.EnumerateSite = CallSite<Func<CallSite, object, IEnumerable>>.Create(Binder.Convert((CSharpBinderFlags)EmbeddedResources.ReadInt32(692), typeof(IEnumerable), typeof(ApiClient)));
 						}
 						// The body must convert to IEnumerable, and every item must expose the two
 						// members read below. Otherwise the runtime binder throws, and the outer
@@ -103,27 +103,27 @@ namespace App
 						{
 							if (ApiClient.CallSites.AddParameterSite == null)
 							{
-								CSharpArgumentInfo[] parameterArguments = new CSharpArgumentInfo[EmbeddedResources.sd(700)];
-								parameterArguments[EmbeddedResources.sd(704)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(708), null);
-								parameterArguments[EmbeddedResources.sd(712)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(716), null);
-								parameterArguments[EmbeddedResources.sd(720)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(724), null);
-								ApiClient.CallSites.AddParameterSite = CallSite<Action<CallSite, RestRequest, object, object>>.Create(Binder.InvokeMember((CSharpBinderFlags)EmbeddedResources.sd(696), StringTable.so(7458), null, typeof(ApiClient), parameterArguments));
+								CSharpArgumentInfo[] parameterArguments = new CSharpArgumentInfo[EmbeddedResources.ReadInt32(700)];
+								parameterArguments[EmbeddedResources.ReadInt32(704)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.ReadInt32(708), null);
+								parameterArguments[EmbeddedResources.ReadInt32(712)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.ReadInt32(716), null);
+								parameterArguments[EmbeddedResources.ReadInt32(720)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.ReadInt32(724), null);
+								ApiClient.CallSites.AddParameterSite = CallSite<Action<CallSite, RestRequest, object, object>>.Create(Binder.InvokeMember((CSharpBinderFlags)EmbeddedResources.ReadInt32(696), StringTable.Get(7458), null, typeof(ApiClient), parameterArguments));
 							}
 							Action<CallSite, RestRequest, object, object> addParameter = ApiClient.CallSites.AddParameterSite.Target;
 							CallSite<Action<CallSite, RestRequest, object, object>> addParameterSite = ApiClient.CallSites.AddParameterSite;
 							RestRequest request = restRequest;
 							if (ApiClient.CallSites.ReadKeySite == null)
 							{
-								CSharpArgumentInfo[] keyArguments = new CSharpArgumentInfo[EmbeddedResources.sd(732)];
-								keyArguments[EmbeddedResources.sd(736)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(740), null);
-								ApiClient.CallSites.ReadKeySite = CallSite<Func<CallSite, object, object>>.Create(Binder.GetMember((CSharpBinderFlags)EmbeddedResources.sd(728), StringTable.so(7483), typeof(ApiClient), keyArguments));
+								CSharpArgumentInfo[] keyArguments = new CSharpArgumentInfo[EmbeddedResources.ReadInt32(732)];
+								keyArguments[EmbeddedResources.ReadInt32(736)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.ReadInt32(740), null);
+								ApiClient.CallSites.ReadKeySite = CallSite<Func<CallSite, object, object>>.Create(Binder.GetMember((CSharpBinderFlags)EmbeddedResources.ReadInt32(728), StringTable.Get(7483), typeof(ApiClient), keyArguments));
 							}
 							object key = ApiClient.CallSites.ReadKeySite.Target(ApiClient.CallSites.ReadKeySite, item);
 							if (ApiClient.CallSites.ReadValueSite == null)
 							{
-								CSharpArgumentInfo[] valueArguments = new CSharpArgumentInfo[EmbeddedResources.sd(748)];
-								valueArguments[EmbeddedResources.sd(752)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.sd(756), null);
-								ApiClient.CallSites.ReadValueSite = CallSite<Func<CallSite, object, object>>.Create(Binder.GetMember((CSharpBinderFlags)EmbeddedResources.sd(744), StringTable.so(7502), typeof(ApiClient), valueArguments));
+								CSharpArgumentInfo[] valueArguments = new CSharpArgumentInfo[EmbeddedResources.ReadInt32(748)];
+								valueArguments[EmbeddedResources.ReadInt32(752)] = CSharpArgumentInfo.Create((CSharpArgumentInfoFlags)EmbeddedResources.ReadInt32(756), null);
+								ApiClient.CallSites.ReadValueSite = CallSite<Func<CallSite, object, object>>.Create(Binder.GetMember((CSharpBinderFlags)EmbeddedResources.ReadInt32(744), StringTable.Get(7502), typeof(ApiClient), valueArguments));
 							}
 							addParameter(addParameterSite, request, key, ApiClient.CallSites.ReadValueSite.Target(ApiClient.CallSites.ReadValueSite, item));
 						}
@@ -131,13 +131,13 @@ namespace App
 				}
 				// The request is sent only while no response is held. The counter is compared
 				// before it is advanced, which caps how many times Execute runs.
-				int attempts = EmbeddedResources.sd(760);
+				int attempts = EmbeddedResources.ReadInt32(760);
 				IRestResponse response = null;
 				while (response == null)
 				{
 					int current = attempts;
-					attempts = current + EmbeddedResources.sd(764);
-					if (current >= EmbeddedResources.sd(768))
+					attempts = current + EmbeddedResources.ReadInt32(764);
+					if (current >= EmbeddedResources.ReadInt32(768))
 					{
 						break;
 					}
@@ -148,8 +148,8 @@ namespace App
 			catch (Exception ex)
 			{
 				// The exception message is logged twice, once through each log entry point.
-				Log.to(ex.Message, StringTable.so(6294), StringTable.so(7513));
-				Log.tq(StringTable.so(7534) + ex.Message);
+				Log.LogText(ex.Message, StringTable.Get(6294), StringTable.Get(7513));
+				Log.WriteLine(StringTable.Get(7534) + ex.Message);
 				return null;
 			}
 			return result;
@@ -191,12 +191,12 @@ namespace App
 		/// Reads the int stored at offset, the way Records.PrimaryResourceHolder.ReadInt32 does.
 		/// Without the resource the table is empty and this throws.
 		/// </summary>
-		internal static int sd(int offset)
+		internal static int ReadInt32(int offset)
 		{
 			return BitConverter.ToInt32(EmbeddedResources.ResourceBytes, offset);
 		}
 
-		internal static double azf(int offset)
+		internal static double ReadDouble(int offset)
 		{
 			return BitConverter.ToDouble(EmbeddedResources.ResourceBytes, offset);
 		}
@@ -209,7 +209,7 @@ namespace App
 				var arr2 = Convert.FromBase64String(s2);
 				s2 = Encoding.UTF8.GetString(arr2, 0, arr2.Length);
 				var st2 = Assembly.GetExecutingAssembly().GetManifestResourceStream(s2);
-				EmbeddedResources.ResourceBytes = StreamBuffer.tx(97L, st2);
+				EmbeddedResources.ResourceBytes = StreamBuffer.Read(97L, st2);
 			}
 		}
 	}
@@ -228,7 +228,7 @@ namespace App
 				var arr2 = Convert.FromBase64String(s2);
 				s2 = Encoding.UTF8.GetString(arr2, 0, arr2.Length);
 				var st2 = Assembly.GetExecutingAssembly().GetManifestResourceStream(s2);
-				StringTable.StringBytes = StreamBuffer.tx(97L, st2);
+				StringTable.StringBytes = StreamBuffer.Read(97L, st2);
 			}
 		}
 
@@ -237,7 +237,7 @@ namespace App
 		/// <summary>
 		/// No string table ships with this source: the index is returned as invariant digits.
 		/// </summary>
-		internal static string so(int index)
+		internal static string Get(int index)
 		{
 			return Integrador.Support.StringTable.Get(index);
 		}
@@ -253,9 +253,9 @@ namespace App
 		/// Static field initializers run in textual order and trigger StringTable and
 		/// EmbeddedResources type initialization on first access.
 		/// </summary>
-		internal static string EmptyText = StringTable.so(8244);
+		internal static string EmptyText = StringTable.Get(8244);
 
-		internal static string DefaultName = StringTable.so(8273);
+		internal static string DefaultName = StringTable.Get(8273);
 
 		internal static string ServerUrl;
 
@@ -267,9 +267,9 @@ namespace App
 
 		internal static string Token;
 
-		internal static int RetryCount = EmbeddedResources.sd(812);
+		internal static int RetryCount = EmbeddedResources.ReadInt32(812);
 
-		internal static int TimeoutMs = EmbeddedResources.sd(816);
+		internal static int TimeoutMs = EmbeddedResources.ReadInt32(816);
 
 		internal static string Endpoint;
 
@@ -280,14 +280,6 @@ namespace App
 		internal static string Version;
 
 		internal static string Signature;
-
-		/// <summary>
-		/// Default base address of the REST calls, the same one Settings.GetServerRestUrl gives.
-		/// </summary>
-		internal static string td()
-		{
-			return Integrador.Support.Settings.GetServerRestUrl();
-		}
 	}
 
 	internal static class KeyStore
@@ -315,12 +307,12 @@ namespace App
 		{
 		}
 
-		internal static void tq(string message)
+		internal static void WriteLine(string message)
 		{
 			Integrador.Support.Logger.WriteLine(message);
 		}
 
-		internal static void to(string message, string origin, string method)
+		internal static void LogText(string message, string origin, string method)
 		{
 			Integrador.Support.Logger.LogText(message, origin, method, false);
 		}
@@ -356,9 +348,9 @@ namespace App
 		private static readonly byte KeyByte;
 
 		/// <summary>
-		/// The same reader as Records.StreamBytesReader.ix.
+		/// The same reader as Records.StreamBytesReader.Read.
 		/// </summary>
-		internal static byte[] tx(long length, Stream stream)
+		internal static byte[] Read(long length, Stream stream)
 		{
 			return Records.StreamBytesReader.Read(length, stream);
 		}
@@ -389,7 +381,7 @@ namespace App
 			object locker = Database.SyncRoot;
 			// Monitor.Enter with a ref flag requires the flag to be false on entry; otherwise it
 			// throws ArgumentException.
-			bool lockTaken = EmbeddedResources.sd(1080) != 0;
+			bool lockTaken = EmbeddedResources.ReadInt32(1080) != 0;
 			List<Dictionary<string, object>> result;
 			try
 			{
@@ -404,7 +396,7 @@ namespace App
 					Func<Task> func = new Func<Task>(Database.OpenConnectionAsync);
 					// Blocking with Wait() keeps the whole call on one thread. ReleaseMutex must
 					// run on the thread that acquired the mutex.
-					Database.RetryAsync(func, timeSpan, EmbeddedResources.sd(1084)).Wait();
+					Database.RetryAsync(func, timeSpan, EmbeddedResources.ReadInt32(1084)).Wait();
 					using SQLiteCommand cmd = Database.Connection.CreateCommand();
 					cmd.CommandText = sql;
 					using SQLiteDataReader sqLiteDataReader = cmd.ExecuteReader();
@@ -412,20 +404,20 @@ namespace App
 					// Column names are read once, and only when there are rows.
 					if (sqLiteDataReader.HasRows)
 					{
-						int column = EmbeddedResources.sd(1088);
+						int column = EmbeddedResources.ReadInt32(1088);
 						while (column < sqLiteDataReader.FieldCount)
 						{
 							columns.Add(sqLiteDataReader.GetName(column));
-							column += EmbeddedResources.sd(1092);
+							column += EmbeddedResources.ReadInt32(1092);
 						}
 						while (sqLiteDataReader.Read())
 						{
 							Dictionary<string, object> dictionary = new Dictionary<string, object>();
-							int index = EmbeddedResources.sd(1096);
+							int index = EmbeddedResources.ReadInt32(1096);
 							while (index < columns.Count)
 							{
 								string name = columns[index];
-								if (sqLiteDataReader.GetDataTypeName(sqLiteDataReader.GetOrdinal(name)) != StringTable.so(8817))
+								if (sqLiteDataReader.GetDataTypeName(sqLiteDataReader.GetOrdinal(name)) != StringTable.Get(8817))
 								{
 									dictionary[name.ToUpper()] = sqLiteDataReader[name].ToString();
 								}
@@ -437,7 +429,7 @@ namespace App
 								{
 									dictionary[name.ToUpper()] = null;
 								}
-								index += EmbeddedResources.sd(1100);
+								index += EmbeddedResources.ReadInt32(1100);
 							}
 							list.Add(dictionary);
 						}
@@ -445,7 +437,7 @@ namespace App
 				}
 				catch (SQLiteException ex)
 				{
-					Log.tq(ex.Message);
+					Log.WriteLine(ex.Message);
 					Exception inner = ex.InnerException;
 					string text2;
 					if (inner == null)
@@ -456,13 +448,13 @@ namespace App
 					{
 						text2 = inner.Message;
 					}
-					Log.tq(text2);
-					Log.to(ex.Message, StringTable.so(8560), StringTable.so(8826));
-					throw new Exception(StringTable.so(8845), ex);
+					Log.WriteLine(text2);
+					Log.LogText(ex.Message, StringTable.Get(8560), StringTable.Get(8826));
+					throw new Exception(StringTable.Get(8845), ex);
 				}
 				catch
 				{
-					Log.to(StringTable.so(8699), StringTable.so(8560), StringTable.so(8826));
+					Log.LogText(StringTable.Get(8699), StringTable.Get(8560), StringTable.Get(8826));
 					throw;
 				}
 				finally
@@ -489,16 +481,16 @@ namespace App
 		{
 			try
 			{
-				Database.Conn.BusyTimeout = EmbeddedResources.sd(1124);
-				if ((int)Database.Conn.State == EmbeddedResources.sd(1128))
+				Database.Conn.BusyTimeout = EmbeddedResources.ReadInt32(1124);
+				if ((int)Database.Conn.State == EmbeddedResources.ReadInt32(1128))
 				{
 					return;
 				}
-				await Database.Conn.OpenAsync().ConfigureAwait(EmbeddedResources.sd(1132) != 0);
+				await Database.Conn.OpenAsync().ConfigureAwait(EmbeddedResources.ReadInt32(1132) != 0);
 			}
 			catch (Exception ex)
 			{
-				Log.to(ex.Message, StringTable.so(8560), StringTable.so(8980));
+				Log.LogText(ex.Message, StringTable.Get(8560), StringTable.Get(8980));
 				throw;
 			}
 		}
@@ -512,11 +504,11 @@ namespace App
 		{
 			if (!timeout.HasValue)
 			{
-				timeout = new TimeSpan?(TimeSpan.FromMilliseconds(EmbeddedResources.azf(1156)));
+				timeout = new TimeSpan?(TimeSpan.FromMilliseconds(EmbeddedResources.ReadDouble(1156)));
 			}
-			if (retryCount <= EmbeddedResources.sd(1164))
+			if (retryCount <= EmbeddedResources.ReadInt32(1164))
 			{
-				throw new ArgumentException(StringTable.so(8993));
+				throw new ArgumentException(StringTable.Get(8993));
 			}
 			while (true)
 			{
@@ -530,7 +522,7 @@ namespace App
 				{
 					failure = ex;
 				}
-				retryCount -= EmbeddedResources.sd(1188);
+				retryCount -= EmbeddedResources.ReadInt32(1188);
 				if (retryCount == 0)
 				{
 					// ExceptionDispatchInfo rethrows the last failure with its original stack
@@ -549,12 +541,12 @@ namespace App
 		/// Static initializers run in textual order, so ConnectionString is set before Connection
 		/// is built from it. Reordering these fields would pass null to the connection.
 		/// </summary>
-		public static readonly string ConnectionString = Integrador.Support.RestGateway2.GetIntegradorFilePath(StringTable.so(8244));
+		public static readonly string ConnectionString = Integrador.Support.RestGateway2.GetIntegradorFilePath(StringTable.Get(8244));
 
 		/// <summary>
 		/// One connection is shared by every caller; SqlReader's locks serialise its use.
 		/// </summary>
-		private static readonly SQLiteConnection Connection = new SQLiteConnection(StringTable.so(8929) + Database.ConnectionString);
+		private static readonly SQLiteConnection Connection = new SQLiteConnection(StringTable.Get(8929) + Database.ConnectionString);
 	}
 
 	internal static class Localization
@@ -568,17 +560,17 @@ namespace App
 			// Dictionary.Add throws on a duplicate key. Two equal keys here would make the type
 			// initializer fail, and Localization would then be unusable for the rest of the
 			// process.
-			Localization.Messages.Add(StringTable.so(9904), StringTable.so(9935));
-			Localization.Messages.Add(StringTable.so(10012), StringTable.so(10063));
-			Localization.Messages.Add(StringTable.so(10160), StringTable.so(10191));
-			Localization.Messages.Add(StringTable.so(10268), StringTable.so(10287));
-			Localization.Messages.Add(StringTable.so(10352), StringTable.so(10381));
-			Localization.Messages.Add(StringTable.so(10456), StringTable.so(10493));
-			Localization.Messages.Add(StringTable.so(10576), StringTable.so(10621));
-			Localization.Messages.Add(StringTable.so(10712), StringTable.so(10759));
-			Localization.Messages.Add(StringTable.so(10852), StringTable.so(10879));
-			Localization.Messages.Add(StringTable.so(10952), StringTable.so(11029));
-			Localization.Messages.Add(StringTable.so(11152), StringTable.so(11187));
+			Localization.Messages.Add(StringTable.Get(9904), StringTable.Get(9935));
+			Localization.Messages.Add(StringTable.Get(10012), StringTable.Get(10063));
+			Localization.Messages.Add(StringTable.Get(10160), StringTable.Get(10191));
+			Localization.Messages.Add(StringTable.Get(10268), StringTable.Get(10287));
+			Localization.Messages.Add(StringTable.Get(10352), StringTable.Get(10381));
+			Localization.Messages.Add(StringTable.Get(10456), StringTable.Get(10493));
+			Localization.Messages.Add(StringTable.Get(10576), StringTable.Get(10621));
+			Localization.Messages.Add(StringTable.Get(10712), StringTable.Get(10759));
+			Localization.Messages.Add(StringTable.Get(10852), StringTable.Get(10879));
+			Localization.Messages.Add(StringTable.Get(10952), StringTable.Get(11029));
+			Localization.Messages.Add(StringTable.Get(11152), StringTable.Get(11187));
 		}
 
 		private static Dictionary<string, bool> Switches;

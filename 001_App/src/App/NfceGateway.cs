@@ -9,7 +9,7 @@ namespace App
 		/// Sends one NFC-e operation to the server as an NfceRequest and returns the server's answer
 		/// text. A request that does not reach the server throws to the caller.
 		/// </summary>
-		internal static string pd(string servico, string dados, string Identificador, string versaoDados, string cUF, string NumeroNFCe, string DataHoraNFCeGerado, string ValorNFCe, string dadosIntegrador, string numeroSessao)
+		internal static string Send(string servico, string dados, string Identificador, string versaoDados, string cUF, string NumeroNFCe, string DataHoraNFCeGerado, string ValorNFCe, string dadosIntegrador, string numeroSessao)
 		{
 			NfceRequest request = new NfceRequest();
 			request.method = servico;

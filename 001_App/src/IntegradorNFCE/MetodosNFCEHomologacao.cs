@@ -15,16 +15,16 @@ namespace IntegradorNFCE
 
 		/// <summary>
 		/// As in production, authorization takes numeroSessao last while the other methods take it
-		/// second; the value still reaches NfceGateway.pd in the last position.
+		/// second; the value still reaches NfceGateway.Send in the last position.
 		/// </summary>
 		public static string HNfeAutorizacaoLote12(string dados, string Identificador, string versaoDados, string cUF, string NumeroNFCe, string DataHoraNFCeGerado, string ValorNFCe, string dadosIntegrador, string numeroSessao)
 		{
-			return NfceGateway.pd(StringTable.so(617), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(617), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
 		}
 
 		public static string HRecepcaoEvento(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string NumeroNFCe, string DataHoraNFCeGerado, string ValorNFCe, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(660), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(660), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
 		}
 
 		/// <summary>
@@ -33,33 +33,33 @@ namespace IntegradorNFCE
 		/// </summary>
 		public static string HNfeAutorizacaoLoteZip12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(691), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(691), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
 		}
 
 		public static string HNfeRetAutorizacaoLote12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(740), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(740), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
 		}
 
 		public static string HNfeInutilizacao2Soap12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string NumeroNFCe, string DataHoraNFCeGerado, string ValorNFCe, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(789), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(789), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
 		}
 
 		public static string HNfeConsulta2Soap12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(836), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(836), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
 		}
 
 		
 		public static string HNfeStatusServico2Soap12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(875), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(875), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
 		}
 
 		public static string HCadConsultaCadastro2Soap12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(924), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(924), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
 		}
 	}
 }

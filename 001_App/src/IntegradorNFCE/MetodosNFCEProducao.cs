@@ -21,10 +21,10 @@ namespace IntegradorNFCE
 		{
 			return new JavaScriptSerializer().Serialize(new
 			{
-				componente = StringTable.so(141),
-				verison = StringTable.so(170),
-				date = StringTable.so(177),
-				checkVersion = StringTable.so(198)
+				componente = StringTable.Get(141),
+				verison = StringTable.Get(170),
+				date = StringTable.Get(177),
+				checkVersion = StringTable.Get(198)
 			});
 		}
 
@@ -36,20 +36,20 @@ namespace IntegradorNFCE
 		public static string NfeAutorizacaoLote12(string dados, string Identificador, string versaoDados, string cUF, string NumeroNFCe, string DataHoraNFCeGerado, string ValorNFCe, string dadosIntegrador, string numeroSessao)
 		{
 			// The first argument is the only thing that differs between these calls; each method
-			// uses its own StringTable index, and NfceGateway.pd always gets numeroSessao last.
-			return NfceGateway.pd(StringTable.so(271), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
+			// uses its own StringTable index, and NfceGateway.Send always gets numeroSessao last.
+			return NfceGateway.Send(StringTable.Get(271), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
 		}
 
 		
 		public static string NfeInutilizacao2Soap12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string NumeroNFCe, string DataHoraNFCeGerado, string ValorNFCe, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(312), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(312), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
 		}
 
 		
 		public static string RecepcaoEvento(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string NumeroNFCe, string DataHoraNFCeGerado, string ValorNFCe, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(357), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(357), dados, Identificador, versaoDados, cUF, NumeroNFCe, DataHoraNFCeGerado, ValorNFCe, dadosIntegrador, numeroSessao);
 		}
 
 		/// <summary>
@@ -58,28 +58,28 @@ namespace IntegradorNFCE
 		/// </summary>
 		public static string NfeAutorizacaoLoteZip12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(386), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(386), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
 		}
 
 		
 		public static string NfeRetAutorizacaoLote12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(433), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(433), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
 		}
 
 		public static string NfeConsulta2Soap12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(480), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(480), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
 		}
 
 		public static string NfeStatusServico2Soap12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(517), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(517), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
 		}
 
 		public static string CadConsultaCadastro2Soap12(string dados, string numeroSessao, string Identificador, string versaoDados, string cUF, string dadosIntegrador)
 		{
-			return NfceGateway.pd(StringTable.so(564), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
+			return NfceGateway.Send(StringTable.Get(564), dados, Identificador, versaoDados, cUF, "", "", "", dadosIntegrador, numeroSessao);
 		}
 	}
 }
