@@ -112,10 +112,10 @@ namespace Records
             object[] values = new object[PrimaryResourceHolder.ReadInt32(312)];
             // A null field becomes a null slot rather than throwing, so ToString works on partly
             // filled records.
-            values[PrimaryResourceHolder.ReadInt32(316)] = (object)this.code != null ? this.code.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(320)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(324)] = (object)this.activationCode != null ? this.activationCode.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(328)] = (object)this.configurationData != null ? this.configurationData.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(316)] = this.code != null ? this.code.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(320)] = this.sessionNumber != null ? this.sessionNumber.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(324)] = this.activationCode != null ? this.activationCode.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(328)] = this.configurationData != null ? this.configurationData.ToString() : null;
             // The format string is read from the secondary resource, and the provider passed along
             // is null. How the output is laid out depends entirely on that stored format.
             return string.Format(provider, format, values);
@@ -217,10 +217,10 @@ namespace Records
             System.IFormatProvider provider = null;
             string format = SecondaryResourceHolder.ReadString(1110);
             object[] values = new object[PrimaryResourceHolder.ReadInt32(356)];
-            values[PrimaryResourceHolder.ReadInt32(360)] = (object)this.code != null ? this.code.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(364)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(368)] = (object)this.activationCode != null ? this.activationCode.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(372)] = (object)this.queriedSessionNumber != null ? this.queriedSessionNumber.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(360)] = this.code != null ? this.code.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(364)] = this.sessionNumber != null ? this.sessionNumber.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(368)] = this.activationCode != null ? this.activationCode.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(372)] = this.queriedSessionNumber != null ? this.queriedSessionNumber.ToString() : null;
             return string.Format(provider, format, values);
         }
     }
@@ -291,8 +291,8 @@ namespace Records
             System.IFormatProvider provider = null;
             string format = SecondaryResourceHolder.ReadString(1270);
             object[] values = new object[PrimaryResourceHolder.ReadInt32(392)];
-            values[PrimaryResourceHolder.ReadInt32(396)] = (object)this.code != null ? this.code.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(400)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(396)] = this.code != null ? this.code.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(400)] = this.sessionNumber != null ? this.sessionNumber.ToString() : null;
             return string.Format(provider, format, values);
         }
     }
@@ -390,10 +390,10 @@ namespace Records
             System.IFormatProvider provider = null;
             string format = SecondaryResourceHolder.ReadString(1337);
             object[] values = new object[PrimaryResourceHolder.ReadInt32(428)];
-            values[PrimaryResourceHolder.ReadInt32(432)] = (object)this.code != null ? this.code.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(436)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(440)] = (object)this.activationCode != null ? this.activationCode.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(444)] = (object)this.saleData != null ? this.saleData.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(432)] = this.code != null ? this.code.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(436)] = this.sessionNumber != null ? this.sessionNumber.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(440)] = this.activationCode != null ? this.activationCode.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(444)] = this.saleData != null ? this.saleData.ToString() : null;
             return string.Format(provider, format, values);
         }
     }
@@ -522,12 +522,12 @@ namespace Records
             string format = SecondaryResourceHolder.ReadString(1479);
             // This record uses six slots, read from its own block of stored offsets (480 to 504).
             object[] values = new object[PrimaryResourceHolder.ReadInt32(480)];
-            values[PrimaryResourceHolder.ReadInt32(484)] = (object)this.code != null ? this.code.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(488)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(492)] = (object)this.activationCode != null ? this.activationCode.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(496)] = (object)this.option != null ? this.option.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(500)] = (object)this.newCode != null ? this.newCode.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(504)] = (object)this.newCodeConfirmation != null ? this.newCodeConfirmation.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(484)] = this.code != null ? this.code.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(488)] = this.sessionNumber != null ? this.sessionNumber.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(492)] = this.activationCode != null ? this.activationCode.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(496)] = this.option != null ? this.option.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(500)] = this.newCode != null ? this.newCode.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(504)] = this.newCodeConfirmation != null ? this.newCodeConfirmation.ToString() : null;
             return string.Format(provider, format, values);
         }
     }
@@ -684,11 +684,11 @@ namespace Records
             System.IFormatProvider provider = null;
             string format = SecondaryResourceHolder.ReadString(1687);
             object[] values = new object[PrimaryResourceHolder.ReadInt32(536)];
-            values[PrimaryResourceHolder.ReadInt32(540)] = (object)this.code != null ? this.code.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(544)] = (object)this.sessionNumber != null ? this.sessionNumber.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(548)] = (object)this.activationCode != null ? this.activationCode.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(552)] = (object)this.manufacturer != null ? this.manufacturer.ToString() : null;
-            values[PrimaryResourceHolder.ReadInt32(556)] = (object)this.version != null ? this.version.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(540)] = this.code != null ? this.code.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(544)] = this.sessionNumber != null ? this.sessionNumber.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(548)] = this.activationCode != null ? this.activationCode.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(552)] = this.manufacturer != null ? this.manufacturer.ToString() : null;
+            values[PrimaryResourceHolder.ReadInt32(556)] = this.version != null ? this.version.ToString() : null;
             return string.Format(provider, format, values);
         }
     }

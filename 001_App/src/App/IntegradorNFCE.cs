@@ -393,10 +393,9 @@ namespace App
 				List<Dictionary<string, object>> list = new List<Dictionary<string, object>>();
 				try
 				{
-					Func<Task> func = new Func<Task>(Database.OpenConnectionAsync);
 					// Blocking with Wait() keeps the whole call on one thread. ReleaseMutex must
 					// run on the thread that acquired the mutex.
-					Database.RetryAsync(func, timeSpan, EmbeddedResources.ReadInt32(1084)).Wait();
+					Database.RetryAsync(Database.OpenConnectionAsync, timeSpan, EmbeddedResources.ReadInt32(1084)).Wait();
 					using SQLiteCommand cmd = Database.Connection.CreateCommand();
 					cmd.CommandText = sql;
 					using SQLiteDataReader sqLiteDataReader = cmd.ExecuteReader();
@@ -438,17 +437,7 @@ namespace App
 				catch (SQLiteException ex)
 				{
 					Log.WriteLine(ex.Message);
-					Exception inner = ex.InnerException;
-					string text2;
-					if (inner == null)
-					{
-						text2 = null;
-					}
-					else
-					{
-						text2 = inner.Message;
-					}
-					Log.WriteLine(text2);
+					Log.WriteLine(ex.InnerException?.Message);
 					Log.LogText(ex.Message, StringTable.Get(8560), StringTable.Get(8826));
 					throw new Exception(StringTable.Get(8845), ex);
 				}

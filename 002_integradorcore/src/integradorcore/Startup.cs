@@ -61,7 +61,7 @@ namespace integradorcore {
 					}
 				}
 				if (targetType == null) {
-					throw new System.Exception(string.Format(StringTable.Get(4259), (object)methodName));
+					throw new System.Exception(string.Format(StringTable.Get(4259), methodName));
 				}
 				context.method = targetType.GetMethod(methodName);
 				context.target = System.Activator.CreateInstance(targetType);
