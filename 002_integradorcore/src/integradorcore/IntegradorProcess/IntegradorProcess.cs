@@ -76,7 +76,7 @@ namespace integradorcore.IntegradorProcess
                 xmlOnline.FileName = FileNameInput;
 
                 FileNameResponse = $"{Guid.NewGuid()} - {DateTime.Now:yyyy-MM-dd HH-mm-ss}.xml";
-                Logger.Log("Arquivo XML recebido: " + FileNameResponse);
+                Logger.Log(Arquivo + FileNameResponse);
 
                 OutputFolder = output;
 
@@ -119,7 +119,7 @@ namespace integradorcore.IntegradorProcess
                     // ignored
                 }
 
-                Logger.Log("Arquivo de entrada: " + fullPath, "Process");
+                Logger.Log("Arquivo de entrada: " + fullPath, mProcess);
                 Logger.Log($"Processamento finalizado.");
 
                 // This runs synchronously. Component failures are written into Doc and the
@@ -132,7 +132,7 @@ namespace integradorcore.IntegradorProcess
             catch (XmlException ex)
             {
                 DeleteFile(fullPath);
-                Logger.Log($"Erro ao processar solicitação do cliente: {ex.ToJson()}", "Process", "ERROR", false);
+                Logger.Log($"Erro ao processar solicitação do cliente: {ex.ToJson()}", mProcess, "ERROR", false);
                 
                 var swx = new StreamWriter(Path.Combine(OutputFolder, FileNameResponse));
                 swx.WriteLine(@"<RETURN><ERROR><MESSAGE>Request de pagamento não permitida.</MESSAGE></ERROR></RETURN>");
@@ -142,7 +142,7 @@ namespace integradorcore.IntegradorProcess
             catch (Exception ex)
             {
                 DeleteFile(fullPath);
-                Logger.Log($"Erro ao processar solicitação do cliente: {ex.ToJson()}", "Process", "ERROR", false);
+                Logger.Log($"Erro ao processar solicitação do cliente: {ex.ToJson()}", mProcess, "ERROR", false);
 
                 StringToXmlErro("errorMessage", ex.Message, "ERROR");
 
@@ -189,12 +189,12 @@ namespace integradorcore.IntegradorProcess
                     }
                 }
 
-                Logger.Log(BeginDll + method + BeginMethodDll + component.Name, "Process");
+                Logger.Log(BeginDll + method + BeginMethodDll + component.Name, mProcess);
                 Logger.Log(BeginDll + method + BeginMethodDll + component.Name + "...output...");
 
                 xmlOnline.XmlMFE = StringToXmlErro(component.Process(Doc), "<RETURN><STATUS>OK</STATUS></RETURN>", "");
 
-                Logger.Log($"Arquivo processado: " + ShortFileNameInput + " Arquivo de saida: " + FileNameResponse, "Process");
+                Logger.Log($"Arquivo processado: " + ShortFileNameInput + " Arquivo de saida: " + FileNameResponse, mProcess);
                 Logger.Log($"Arquivo processado: " + ShortFileNameInput + " Arquivo de saida: " + FileNameResponse + "...output...");
             }
             catch (Exception ex)
@@ -203,9 +203,9 @@ namespace integradorcore.IntegradorProcess
                 // STATUS child is "ERROR" and whose value is "Error de processamento.".
                 xmlOnline.XmlMFE = StringToXmlErro(ex.InnerException ?? ex, $"Error de processamento.", "ERROR");
 
-                Logger.Log($"Erro de processamento do arquivo: " + ShortFileNameInput + " " + ex.Message, "Process", "ERROR", false);
+                Logger.Log($"Erro de processamento do arquivo: " + ShortFileNameInput + " " + ex.Message, mProcess, "ERROR", false);
                 if (ex.InnerException != null)
-                    Logger.Log(ex.InnerException.Message, "Process", "ERROR", false);
+                    Logger.Log(ex.InnerException.Message, mProcess, "ERROR", false);
 
                 Logger.Log($"Erro de processamento do arquivo...output..." + xmlOnline.XmlMFE);
             }
